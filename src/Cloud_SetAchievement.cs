@@ -1,0 +1,17 @@
+public class Cloud_SetAchievement : CloudState
+{
+    public string key;
+
+    public float m_percent;
+
+    public Cloud_SetAchievement(string _key, float _percent = 100.0f)
+    {
+        key = _key;
+        m_percent = _percent;
+    }
+    
+    public override void ActionLogic()
+    {
+        CloudMgr.Instance.SetAchievemt(key, m_percent);
+    }
+}

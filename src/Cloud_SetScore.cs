@@ -1,0 +1,14 @@
+public class Cloud_SetScore : CloudState
+{
+    public long score;
+
+    public Cloud_SetScore(long _score)
+	{
+        score = _score;
+    }
+
+    public override void ActionLogic()
+    {
+        CloudMgr.Instance.getCloudBase.SetScore(score);
+    }
+}

@@ -1,0 +1,216 @@
+using UnityEngine;
+using System;
+using System.IO;
+
+public class GarderioUtil {
+
+    public delegate void ReadDataDelegate(BinaryReader br);
+    public delegate void WriteDataDelegate(BinaryWriter bw);
+
+    public static bool ReadResFile(string _filename, ReadDataDelegate _readData)
+    {
+        string filename = _filename;
+
+        if (0 >= filename.Length)
+            return false;
+
+        try
+        {
+            TextAsset textAsset = ResUtil.LoadTextAsset(filename);
+
+            if (null == textAsset)
+            {
+                return false;
+            }
+
+            MemoryStream ms = new MemoryStream(textAsset.bytes);
+            BinaryReader reader = new BinaryReader(ms);
+
+            _readData(reader);
+
+            reader.Close();
+            ms.Close();
+        }
+        catch (Exception)
+        {
+
+        }
+
+        return true;
+    }
+
+    public static bool WriteResFile(string _filename, WriteDataDelegate _writeData)
+    {
+        if (_writeData == null)
+            return false;
+
+        string path = string.Format("{0}/Resources/{1}.bytes", Application.dataPath, _filename);
+
+        FileStream fs = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
+
+        MemoryStream ms = new MemoryStream();
+        BinaryWriter writer = new BinaryWriter(ms);
+
+        _writeData(writer);
+
+        writer.Close();
+
+        byte[] data = ms.GetBuffer();
+        ms.Close();
+
+        writer = new BinaryWriter(fs);
+        writer.Write(data);
+
+        writer.Close();
+        fs.Close();
+
+        return true;
+    }
+
+    public static bool ReadFile_path(string _filename, ReadDataDelegate _readData)
+    {
+        try
+        {
+            string path = _filename;
+
+            if (!File.Exists(path))
+            {
+                return false;
+            }
+
+            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.ReadWrite);
+
+            BinaryReader reader = new BinaryReader(fs);
+            string s2 = reader.ReadString();
+
+            byte[] data = Convert.FromBase64String(s2);
+            reader.Close();
+            fs.Close();
+
+            MemoryStream ms = new MemoryStream(data);
+            reader = new BinaryReader(ms);
+
+            _readData(reader);
+
+            reader.Close();
+            ms.Close();
+        }
+        catch
+        {
+            return false;
+        }
+
+        return true;
+    }
+
+
+    public static bool ReadFile(string _filename, ReadDataDelegate _readData)
+    {
+        try
+        {
+            string path = string.Format("{0}/{1}.bytes", Application.persistentDataPath, _filename);
+
+            if (!File.Exists(path))
+            {
+                return false;
+            }
+
+            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.ReadWrite);
+
+            BinaryReader reader = new BinaryReader(fs);
+            string s2 = reader.ReadString();
+
+            byte[] data = Convert.FromBase64String(s2);
+            reader.Close();
+            fs.Close();
+
+            MemoryStream ms = new MemoryStream(data);
+            reader = new BinaryReader(ms);
+
+            _readData(reader);
+
+            reader.Close();
+            ms.Close();
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+
+        return true;
+    }
+
+    public static bool WriteFile_path(string _filename, WriteDataDelegate _writeData)
+    {
+        if (_writeData == null)
+            return false;
+
+        try
+        {
+            string path = _filename;
+
+            FileStream fs = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
+
+            MemoryStream ms = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(ms);
+
+            _writeData(writer);
+
+            writer.Close();
+
+            byte[] data = ms.GetBuffer();
+            ms.Close();
+
+            writer = new BinaryWriter(fs);
+
+            string s2 = Convert.ToBase64String(data);
+            writer.Write(s2);
+
+            writer.Close();
+            fs.Close();
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+
+        return true;
+    }
+
+    public static bool WriteFile(string _filename, WriteDataDelegate _writeData)
+    {
+        if (_writeData == null)
+            return false;
+
+        try
+        {
+            string path = string.Format("{0}/{1}.bytes", Application.persistentDataPath, _filename);
+
+            FileStream fs = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
+
+            MemoryStream ms = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(ms);
+
+            _writeData(writer);
+
+            writer.Close();
+
+            byte[] data = ms.GetBuffer();
+            ms.Close();
+
+            writer = new BinaryWriter(fs);
+
+            string s2 = Convert.ToBase64String(data);
+            writer.Write(s2);
+
+            writer.Close();
+            fs.Close();
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+
+        return true;
+    }
+}

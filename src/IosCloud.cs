@@ -1,0 +1,12 @@
+using UnityEngine;
+
+
+
+/// <summary>
+/// Empty placeholder with CloudBase defaults.
+/// </summary>
+public class IosCloud : CloudBase
+{
+	
+
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+
+/// <summary>
+/// One leaderboard row; it is not saved.
+/// </summary>
+public class RankData
+{
+    public int rank;
+    public int score;
+
+    public string idx;
+    public string name;
+}
+
+
+
+/// <summary>
+/// In-memory ranking list; the property name is kept as it stands.
+/// </summary>
+public class RankManagement
+{
+
+    private List<RankData> m_dataList = new List<RankData>();
+    
+    public List<RankData> getPostList
+    {
+        get { return m_dataList; }
+    }
+}

@@ -1,0 +1,62 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UIWaveDlg : MonoBehaviour {
+    public GameObject       effect;
+    public uTools.uTweenAlpha  inEffect;
+    public uTools.uTweenAlpha  outEffect;
+
+    protected void OnStartFinished()
+    {
+        effect.SetActive(true);
+
+        EndAction();
+    }
+
+    protected void OnEndFinished()
+    {
+    }
+
+    public void Open()
+    {
+        this.gameObject.SetActive(true);
+        if(null != inEffect)
+        {
+            inEffect.gameObject.SetActive(true);
+            inEffect.ResetPosition();
+        }
+    }
+
+    public void EndAction()
+    {
+        if(outEffect.gameObject.activeSelf)
+            return;
+
+        inEffect.gameObject.SetActive(false);
+        outEffect.gameObject.SetActive(true);
+        outEffect.ResetPosition();
+
+        if(null != effect)
+        {
+            effect.SetActive(false);
+        }
+    }
+
+    public void Close()
+    {
+        this.gameObject.SetActive(false);
+    }
+
+    void Awake()
+    {
+        if(null != inEffect)
+        {
+            inEffect.onFinished.AddListener(OnStartFinished);
+        }
+
+        if(null != outEffect)
+        {
+            outEffect.onFinished.AddListener(OnEndFinished);
+        }
+    }
+}
