@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine (UnityEngine): editor debug drawing; nothing is drawn.
+namespace UnityEngine
+{
+	public class Gizmos
+	{
+		public static Color color { get; set; }
+
+		public static void DrawSphere(Vector3 center, float radius) { }
+	}
+}

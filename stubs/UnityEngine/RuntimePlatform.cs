@@ -1,0 +1,12 @@
+// Stand-in for the Unity engine (UnityEngine): the platform the game runs on.
+namespace UnityEngine
+{
+	public enum RuntimePlatform
+	{
+		OSXEditor = 0,
+		WindowsPlayer = 2,
+		IPhonePlayer = 8,
+		Android = 11,
+		LinuxPlayer = 13,
+	}
+}

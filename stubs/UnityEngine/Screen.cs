@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine (UnityEngine): the size of the screen in pixels (a landscape phone screen).
+namespace UnityEngine
+{
+	public class Screen
+	{
+		public static int width { get { return 1280; } }
+
+		public static int height { get { return 720; } }
+	}
+}

@@ -1,0 +1,16 @@
+// Stand-in for the Unity engine (UnityEngine): an anchor point on a rectangle (used for ad banner placement).
+namespace UnityEngine
+{
+	public enum TextAnchor
+	{
+		UpperLeft,
+		UpperCenter,
+		UpperRight,
+		MiddleLeft,
+		MiddleCenter,
+		MiddleRight,
+		LowerLeft,
+		LowerCenter,
+		LowerRight,
+	}
+}
