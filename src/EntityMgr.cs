@@ -150,7 +150,7 @@ public class EntityMgr : XcSingleton<EntityMgr>
         {
             // If Create fails, the half-built GameObject is destroyed so nothing is left in the
             // scene without being in the registry.
-            Destroy(gameObject);
+            GameObject.Destroy(gameObject);
             return null;
         }
         return entity;
@@ -345,7 +345,7 @@ public class EntityMgr : XcSingleton<EntityMgr>
         if (null == m_EntityParent)
         {
             m_EntityParent = new GameObject("EntityParent");
-            DontDestroyOnLoad(m_EntityParent);
+            GameObject.DontDestroyOnLoad(m_EntityParent);
         }
         return null != m_EntityParent;
     }

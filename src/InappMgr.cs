@@ -153,7 +153,7 @@ public class InappMgr : MonoBehaviour
     {
         if (0 != string.Compare(Instance.getChecking, developerPayload, true))
         {
-            XcSingleton<UIMsgBoxMgr>.Instance.OpenMsgBox(UIMsgBox.eBTN_TYPE.OK_BTN, string.Empty, "hacking?");
+            XcSingleton<UIMsgBoxMgr>.Instance.OpenMsgBox(UIMsgBox.eBTN_TYPE.OK_BTN, string.Empty, "hacking?", null, null);
             return;
         }
 
@@ -172,7 +172,7 @@ public class InappMgr : MonoBehaviour
     {
         if (0 != string.Compare(Instance.getChecking, developerPayload, true))
         {
-            XcSingleton<UIMsgBoxMgr>.Instance.OpenMsgBox(UIMsgBox.eBTN_TYPE.OK_BTN, string.Empty, "hacking?");
+            XcSingleton<UIMsgBoxMgr>.Instance.OpenMsgBox(UIMsgBox.eBTN_TYPE.OK_BTN, string.Empty, "hacking?", null, null);
             return;
         }
 

@@ -36,7 +36,7 @@ public class MobState_BossSpawn : MonsterFsm
             pos = getEntity.getMover.getPos + (Quaternion.AngleAxis(fAng, Vector3.up)) * Vector3.right * radius;
 
             // 현재 위치가 이동테이블 안에 있는지 검사한다.
-            if (MonoSingletonBase<TerrainMgr>.Instance.IsRect(pos) == false) continue;
+            if (MonoSingletonBase<TerrainMgr>.Instance.IsRect(pos, 0) == false) continue;
 
             if (null != MonoSingletonBase<SpawnManager>.Instance.stageSpawn) {
                 MonoSingletonBase<SpawnManager>.Instance.stageSpawn.SpawnBossMob(getMonsterEntity.getMonsterRecord.mobGroupIdx, pos);

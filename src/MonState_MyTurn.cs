@@ -19,7 +19,7 @@ public class MonState_MyTurn : MonsterFsm	// 이 상태는 턴제 시절
         EntityBase target = getEntity;
 
         // OUR_HP_MIN
-        if (_aiRecord != null && _aiRecord.type == eROLE_SUBJECT.OUR_HP_MIN)
+        if (_aiRecord != null && _aiRecord.type == eAI_TYPE.OUR_HP_MIN)
         {
             // Picks the living monster with the lowest HP; ties keep the first one met.
             int nHp = int.MaxValue;

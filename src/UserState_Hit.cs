@@ -195,7 +195,7 @@ public class UserState_Hit : UserFsm
                 break;
             case eMOB_CAT.peach:
                 {
-                    int param = XcSingleton<GameLogicMgr>.Instance.getCash + XcSingleton<GameLogicMgr>.Instance.getMapRecord.peachmob_times;
+                    long param = XcSingleton<GameLogicMgr>.Instance.getCash + XcSingleton<GameLogicMgr>.Instance.getMapRecord.peachmob_times;
                     XcSingleton<GameLogicMgr>.Instance.SetCash(param);
                     break;
                 }

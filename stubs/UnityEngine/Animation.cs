@@ -5,10 +5,9 @@ namespace UnityEngine
 {
 	public class Animation : Behaviour
 	{
-		const string DefaultClip = "default";
-
 		readonly Dictionary<string, AnimationState> m_states = new Dictionary<string, AnimationState>();
 
+		// every name has a placeholder clip
 		public AnimationState this[string name]
 		{
 			get
@@ -16,23 +15,10 @@ namespace UnityEngine
 				AnimationState state;
 				if (!m_states.TryGetValue(name, out state))
 				{
-					state = new AnimationState(name);
+					state = new AnimationState();
 					m_states.Add(name, state);
 				}
 				return state;
-			}
-		}
-
-		public bool isPlaying
-		{
-			get
-			{
-				foreach (AnimationState state in m_states.Values)
-				{
-					if (state.isPlaying)
-						return true;
-				}
-				return false;
 			}
 		}
 
@@ -53,14 +39,6 @@ namespace UnityEngine
 			}
 			state.Start();
 			return true;
-		}
-
-		public bool Play() { return Play(DefaultClip); }
-
-		public void Stop()
-		{
-			foreach (AnimationState state in m_states.Values)
-				state.Stop();
 		}
 	}
 }

@@ -1,21 +1,18 @@
-// Stand-in for the Unity engine (UnityEngine): one placeholder clip of an Animation (1 s long); its time runs with game time while it plays.
+// Stand-in for the Unity engine (UnityEngine): one placeholder clip of an Animation, 1 s long; its time runs with game time times its speed while it plays.
 namespace UnityEngine
 {
 	public class AnimationState
 	{
-		readonly string m_name;
+		const float Length = 1f;
+
 		float m_speed = 1f;
 		float m_time;
 		float m_stamp;
-		internal bool m_playing;
+		bool m_playing;
 
 		public WrapMode wrapMode = WrapMode.Once;
 
-		internal AnimationState(string name) { m_name = name; }
-
-		public string name { get { return m_name; } }
-
-		public float length { get { return 1f; } }
+		internal AnimationState() { }
 
 		// folds the time played since the last stamp into m_time
 		void Fold()
@@ -31,12 +28,6 @@ namespace UnityEngine
 			set { Fold(); m_speed = value; }
 		}
 
-		public float time
-		{
-			get { Fold(); return m_time; }
-			set { m_time = value; m_stamp = Time.time; }
-		}
-
 		// a Once (or Default) clip stops when its time passes either end; other modes keep playing
 		internal bool isPlaying
 		{
@@ -46,22 +37,21 @@ namespace UnityEngine
 					return false;
 				if (WrapMode.Once != wrapMode && WrapMode.Default != wrapMode)
 					return true;
-				float t = time;
-				if (t >= length || t < 0f)
-				{
-					m_playing = false;
-					m_time = 0f;
-				}
+				Fold();
+				if (m_time >= Length || m_time < 0f)
+					Stop();
 				return m_playing;
 			}
 		}
 
+		// a clip already playing goes on without rewinding
 		internal void Start()
 		{
 			if (isPlaying)
 				Fold();
 			else
-				time = 0f;
+				m_time = 0f;
+			m_stamp = Time.time;
 			m_playing = true;
 		}
 

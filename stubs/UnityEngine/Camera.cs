@@ -4,8 +4,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public bool orthographic;
-		public float orthographicSize = 5f;
-		public float fieldOfView = 60f;
 
 		// the live enabled camera tagged "MainCamera", else the first live enabled camera
 		public static Camera main

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): float math helpers with Unity's results (Round and RoundToInt round halves to even).
+// Stand-in for the Unity engine (UnityEngine): float math helpers with Unity's results (Round rounds halves to even).
 using System;
 
 namespace UnityEngine
@@ -10,7 +10,6 @@ namespace UnityEngine
 		public const float Rad2Deg = 180f / PI;
 
 		public static float Abs(float f) { return Math.Abs(f); }
-		public static int Abs(int v) { return Math.Abs(v); }
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
@@ -19,12 +18,7 @@ namespace UnityEngine
 		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
 		public static float Min(float a, float b) { return a < b ? a : b; }
-		public static int Min(int a, int b) { return a < b ? a : b; }
-		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
 		public static float Round(float f) { return (float)Math.Round(f); }
-		public static int RoundToInt(float f) { return (int)Math.Round(f); }
-		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 
 		public static float Clamp(float value, float min, float max)
 		{
@@ -33,15 +27,6 @@ namespace UnityEngine
 			return value;
 		}
 
-		public static int Clamp(int value, int min, int max)
-		{
-			if (value < min) return min;
-			if (value > max) return max;
-			return value;
-		}
-
 		public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
-
-		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 	}
 }

@@ -12,7 +12,7 @@ namespace UnityEngine
 			m_direction = direction.normalized;
 		}
 
-		public Vector3 origin { get { return m_origin; } set { m_origin = value; } }
-		public Vector3 direction { get { return m_direction; } set { m_direction = value.normalized; } }
+		public Vector3 origin { get { return m_origin; } }
+		public Vector3 direction { get { return m_direction; } }
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): the Transform of a UI element, with a size.
+// Stand-in for the Unity engine (UnityEngine): the Transform of a UI element; UI is not laid out, so setting its size changes nothing.
 namespace UnityEngine
 {
 	public class RectTransform : Transform
@@ -9,14 +9,6 @@ namespace UnityEngine
 			Vertical,
 		}
 
-		Vector2 m_size = new Vector2(100f, 100f);
-
-		public void SetSizeWithCurrentAnchors(Axis axis, float size)
-		{
-			if (Axis.Horizontal == axis)
-				m_size.x = size;
-			else
-				m_size.y = size;
-		}
+		public void SetSizeWithCurrentAnchors(Axis axis, float size) { }
 	}
 }

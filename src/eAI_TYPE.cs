@@ -1,0 +1,4 @@
+public enum eAI_TYPE
+{
+    OUR_HP_MIN = 0,
+}

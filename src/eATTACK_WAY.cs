@@ -1,0 +1,4 @@
+public enum eATTACK_WAY
+{
+    single = 0,
+}

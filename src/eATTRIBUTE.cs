@@ -1,0 +1,7 @@
+public enum eATTRIBUTE
+{
+    none = 0,
+    fire,
+    water,
+    lighting,
+}

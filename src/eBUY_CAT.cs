@@ -1,0 +1,5 @@
+public enum eBUY_CAT
+{
+    gold = 0,
+    peach,
+}

@@ -1,0 +1,6 @@
+public enum eDUMMY
+{
+    npc = 0,
+    Bip001,
+    eat,
+}

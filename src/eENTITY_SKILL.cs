@@ -1,0 +1,4 @@
+public enum eENTITY_SKILL
+{
+    DEFAULT = 0,
+}

@@ -1,0 +1,6 @@
+public enum eENTITY_TYPE
+{
+    USER = 0,
+    MONSTER,
+    OBJECT,
+}

@@ -1,0 +1,6 @@
+public enum eITEM_TYPE
+{
+    equip = 0,
+    use,
+    etc,
+}

@@ -1,0 +1,8 @@
+public enum eLOGIC_STATE
+{
+    ready = 0,
+    play,
+    wave,
+    result,
+    boss,
+}

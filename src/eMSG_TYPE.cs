@@ -1,0 +1,6 @@
+public enum eMSG_TYPE
+{
+    MOVE_STOP_RESULT = 0,
+    EFFECT_STOP_RESULT,
+    ANIMATION_STOP_RESULT,
+}

@@ -1,0 +1,3 @@
+public enum eSCOPE_TYPE
+{
+}

@@ -1,0 +1,5 @@
+public enum eTARGET_TYPE
+{
+    enemy = 0,
+    enemy_one,
+}

@@ -1,0 +1,4 @@
+public enum eUIDLG
+{
+    NONE = 0,
+}
