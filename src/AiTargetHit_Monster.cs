@@ -1,8 +1,8 @@
 /// <summary>
 /// A monster's bite at the player. In reach, a trap goes to TRAP and a portal to READY_HIT at any
 /// size; a pickup (item, gold, peach, gold_change) never attacks; any other monster goes to
-/// READY_HIT only when it is bigger than the player. A player that is eating or stunned is left
-/// alone, as MobState_HitReady would turn back anyway.
+/// READY_HIT only when it is bigger than the player. Except for traps, a player that is eating or
+/// stunned is left alone, as MobState_HitReady would turn back anyway.
 /// </summary>
 public class AiTargetHit_Monster : AiTargetHit
 {

@@ -103,6 +103,10 @@ public class EntityBase : MonoBehaviour
 
     void Update()
     {
+        // A paused game (pause dialog, terrain change) holds every entity where it is.
+        if (XcSingleton<GameLogicMgr>.Instance.isPause)
+            return;
+
         UpdateLogic();
     }
 

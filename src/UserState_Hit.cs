@@ -182,6 +182,7 @@ public class UserState_Hit : UserFsm
                 if (getUserEntity.getUserData.expData.getlevel > prevlevel)
                 {
                     XcSingleton<EffectMgr>.Instance.PlayAttachEffect(getEntity, "Prefab/fx/up_chr", getEntity.getModel.getSize, WrapMode.Once, eDUMMY.Bip001);
+                    getEntity.SetState(eENTITY_FSM.LEVEL_UP, null);
                 }
                 XcSingleton<GameLogicMgr>.Instance.eat_score++;
                 XcSingleton<GameInfoMgr>.Instance.gameData.eat_peach++;

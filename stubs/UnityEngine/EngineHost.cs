@@ -14,6 +14,7 @@ namespace UnityEngine
 		public static readonly Dictionary<string, Action<GameObject>> Prefabs = new Dictionary<string, Action<GameObject>>(StringComparer.OrdinalIgnoreCase);
 		public static Action<string> Output = Console.WriteLine;
 		public static event Action FrameEnded;                  // after each frame (plug-in stand-ins deliver their callbacks)
+		public static int Resets { get; private set; }          // how many times Reset ran (plug-in stand-ins drop waiting callbacks)
 
 		public static string CurrentScene { get; private set; }
 		public static bool QuitRequested { get; internal set; }
@@ -198,6 +199,7 @@ namespace UnityEngine
 			Time.timeSinceLevelLoad = 0f;
 			Input.Reset();
 			PlayerPrefs.s_prefs = null;
+			Resets++;
 		}
 
 		// ---- engine side

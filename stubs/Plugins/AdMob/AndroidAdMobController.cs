@@ -1,29 +1,7 @@
-// Stand-in for the AdMob part of the Android native plug-in (AndroidAdMobController, AndroidAdMob.Client,
-// GoogleMobileAdBanner): a banner shows and hides; an interstitial loads on a later frame and shows.
+// Stand-in for the AdMob part of the Android native plug-in: a banner shows and hides; an interstitial
+// loads on a later frame and shows.
 using System;
 using UnityEngine;
-
-public enum GADBannerSize
-{
-	BANNER
-}
-
-public interface GoogleMobileAdBanner
-{
-	/// <summary>True while the banner is shown (it shows as soon as it is made).</summary>
-	bool ShowOnLoad { get; }
-	void Show();
-	void Hide();
-}
-
-public interface GoogleMobileAdInterface
-{
-	event Action OnInterstitialLoaded;
-	event Action OnInterstitialOpened;
-	void SetInterstisialsUnitID(string id);
-	void LoadInterstitialAd();
-	void ShowInterstitialAd();
-}
 
 public class AndroidAdMobController : GoogleMobileAdInterface
 {
@@ -83,9 +61,4 @@ public class AndroidAdMobController : GoogleMobileAdInterface
 				OnInterstitialOpened();
 		});
 	}
-}
-
-public static class AndroidAdMob
-{
-	public static GoogleMobileAdInterface Client { get { return AndroidAdMobController.Instance; } }
 }

@@ -1,19 +1,7 @@
 // Stand-in for the Unity Ads plug-in (UnityEngine.Advertisements): a shown video plays and reports on
 // a later frame that it finished.
-using System;
-
 namespace UnityEngine.Advertisements
 {
-	public enum ShowResult
-	{
-		Finished
-	}
-
-	public class ShowOptions
-	{
-		public Action<ShowResult> resultCallback;
-	}
-
 	public static class Advertisement
 	{
 		static bool s_initialized = false;

@@ -1,39 +1,8 @@
-// Stand-in for the billing part of the Android native plug-in (AndroidInAppPurchaseManager, BillingResult,
-// AndroidInventory, GooglePurchaseTemplate): the store sets up and holds no purchases, and a purchase
-// answers "not paid". Only a test's own AndroidInventory.AddPurchase puts a purchase in the inventory.
+// Stand-in for the billing part of the Android native plug-in: the store holds no purchases and a purchase
+// answers "not paid"; only a test's own AndroidInventory.AddPurchase puts a purchase in the inventory.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-
-public class GooglePurchaseTemplate
-{
-	public string SKU;
-	public string DeveloperPayload;
-}
-
-public class BillingResult
-{
-	public bool IsSuccess;
-	public GooglePurchaseTemplate Purchase;
-	public string Message;
-
-	public BillingResult(bool success, GooglePurchaseTemplate purchase, string message)
-	{
-		IsSuccess = success;
-		Purchase = purchase;
-		Message = message;
-	}
-}
-
-public class AndroidInventory
-{
-	public List<GooglePurchaseTemplate> Purchases = new List<GooglePurchaseTemplate>();
-
-	public bool IsProductPurchased(string sku) { return null != Purchases.Find(p => p.SKU == sku); }
-
-	/// <summary>For tests only: nothing in the game or the host calls it.</summary>
-	public void AddPurchase(GooglePurchaseTemplate purchase) { Purchases.Add(purchase); }
-}
 
 public class AndroidInAppPurchaseManager
 {

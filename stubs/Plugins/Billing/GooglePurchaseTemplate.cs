@@ -1,0 +1,7 @@
+// Stand-in for the billing part of the Android native plug-in: the store holds no purchases and a purchase
+// answers "not paid"; only a test's own AndroidInventory.AddPurchase puts a purchase in the inventory.
+public class GooglePurchaseTemplate
+{
+	public string SKU;
+	public string DeveloperPayload;
+}

@@ -1,0 +1,6 @@
+// Stand-in for the Google Play part of the Android native plug-in: connecting succeeds as a local player,
+// scores and achievements are kept in memory, every request is answered on a later frame.
+public enum GPBoardTimeSpan
+{
+	ALL_TIME
+}
