@@ -44,7 +44,7 @@ public static class TableImport
 		actionTable.WriteTable("Table/ActionTable");
 
 		SpawnTable spawnTable = new SpawnTable(string.Empty);
-		spawnTable.SetRecord(Spawn(1, Vector3.zero, 1, 5, 0, 1, -5, 0, 1, 0, 5, 1, 0, -5, 1, 12, 12, 1, -12, -12,
+		spawnTable.SetRecord(Spawn(1, Vector3.zero, 1, 7, 0, 1, -7, 0, 1, 0, 7, 1, 0, -7, 1, 14, 14, 1, -14, -14,
 			3, 3, -3, 4, -3, 3, 5, -3, -3, 6, 3, 3, 10, 6, -2, 7, 20, 0, 8, -20, 0, 9, 0, 20));
 		spawnTable.SetRecord(Spawn(100, new Vector3(0, 0, -8), bossGroup, 0, 8, 1, 8, 0, 1, -8, 0));
 		spawnTable.WriteTable("Table/SpawnTable");
