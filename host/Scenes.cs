@@ -11,7 +11,7 @@ public static class Scenes
 
 	public static void Register()
 	{
-		EngineHost.Scenes[Intro] = delegate { Add<UIIntroDlg>("UIIntroDlg", null); };
+		EngineHost.Scenes[Intro] = delegate { Add<UIIntroDlg>("UIIntroDlg", null); DebugUI(); };
 		EngineHost.Scenes[Login] = delegate { Add<UILoginDlg>("UILoginDlg", null); };
 		EngineHost.Scenes["MainScene"] = Stage;
 		EngineHost.Scenes["BossScene"] = Boss;
@@ -135,6 +135,18 @@ public static class Scenes
 			boss.spawn_pos[i].transform.position = new Vector3(-20f + 10f * i, 0f, 10f);
 		}
 		MainCamera();
+	}
+
+	/// <summary>
+	/// The debug root kept across scenes: its debug dialog and, beside it, the system info dialog, left hidden.
+	/// </summary>
+	static void DebugUI()
+	{
+		uGuiMgr gui = Add<uGuiMgr>("uGuiMgr", null);
+		DebugDlg debug = gui.m_DebugDlg = Add<DebugDlg>("debugDlg", gui.transform);
+		debug.m_SystemInfoDlg = Add<SystemInfoDlg>("systemInfoDlg", gui.transform);
+		debug.m_ShowSystemInfo = false;
+		debug.m_SystemInfoDlg.gameObject.SetActive(false);
 	}
 
 	static Transform UIRoot()

@@ -227,9 +227,6 @@ public class AndroidCloud_Native : CloudBase
 		// Queue advances before the result is checked, even on failure.
 		CloudMgr.Instance.UpdateAction_Success();
 		GooglePlayManager.ActionAchievementsLoaded -= OnAchievementsLoaded;
-		// The list is emptied first, so the ContainsKey checks below never match and nothing is
-		// restored.
-		CloudMgr.Instance.getAchievementList.Clear();
 		if( true == result.IsSucceeded )
 		{
 			foreach( GPAchievement ach in GooglePlayManager.Instance.Achievements ) 

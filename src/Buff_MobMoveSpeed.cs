@@ -3,11 +3,12 @@ using System.Collections.Generic;
 /// <summary>
 /// Adds _addSpeed to the move speed of every monster for _time seconds; a negative amount at least
 /// as large as their speed stops them (speed is clamped at 0). Monsters spawned meanwhile get it
-/// too. Shown as the stop buff.
+/// too. At the end each monster has its own added speed back. Shown as the stop buff.
 /// </summary>
 public class Buff_MobMoveSpeed : BuffBase
 {
     private float m_addSpeed;
+    private Dictionary<int, float> m_mobSpeed = new Dictionary<int, float>();
 
     public Buff_MobMoveSpeed(EntityBase _entity, float _addSpeed, float _time)
         : base(_entity, _time)
@@ -21,7 +22,7 @@ public class Buff_MobMoveSpeed : BuffBase
         getEntity.getBuffMgr.isMoveStop = true;
         getEntity.getBuffMgr.isMoveStop_alarm = isAlarm;
         getEntity.getBuffMgr.buffMoveStop_amount = getAmount;
-        SetMobSpeed(m_addSpeed);
+        SetMobSpeed();
     }
 
     public override void Update()
@@ -29,7 +30,7 @@ public class Buff_MobMoveSpeed : BuffBase
         base.Update();
         getEntity.getBuffMgr.isMoveStop_alarm = isAlarm;
         getEntity.getBuffMgr.buffMoveStop_amount = getAmount;
-        SetMobSpeed(m_addSpeed);
+        SetMobSpeed();
     }
 
     public override void End()
@@ -38,17 +39,28 @@ public class Buff_MobMoveSpeed : BuffBase
         getEntity.getBuffMgr.isMoveStop = false;
         getEntity.getBuffMgr.isMoveStop_alarm = false;
         getEntity.getBuffMgr.buffMoveStop_amount = 0.0f;
-        SetMobSpeed(0.0f);
+
+        foreach (KeyValuePair<int, MonsterEntity> item in XcSingleton<EntityMgr>.Instance.getMonsterList)
+        {
+            if (EntityBase.IsLife(item.Value) && m_mobSpeed.ContainsKey(item.Key))
+                item.Value.getMover.getMover.SetAddMoveSpeed(m_mobSpeed[item.Key]);
+        }
     }
 
-    private void SetMobSpeed(float _addSpeed)
+    /// <summary>
+    /// A monster's own added speed is kept the first time the buff meets it.
+    /// </summary>
+    private void SetMobSpeed()
     {
         foreach (KeyValuePair<int, MonsterEntity> item in XcSingleton<EntityMgr>.Instance.getMonsterList)
         {
             if (!EntityBase.IsLife(item.Value))
                 continue;
 
-            item.Value.getMover.getMover.SetAddMoveSpeed(_addSpeed);
+            if (!m_mobSpeed.ContainsKey(item.Key))
+                m_mobSpeed.Add(item.Key, item.Value.getMover.getMover.getAddMoveSpeed);
+
+            item.Value.getMover.getMover.SetAddMoveSpeed(m_mobSpeed[item.Key] + m_addSpeed);
         }
     }
 }

@@ -193,7 +193,7 @@ public class CloudMgr : MonoBehaviour
 			m_ActionList.Clear();
 
 			//score ranking
-			if( playerScore < XcSingleton<GameInfoMgr>.Instance.gameData.getBaseScore )
+			if( XcSingleton<GameInfoMgr>.Instance.serverScore < XcSingleton<GameInfoMgr>.Instance.gameData.getBaseScore )
 				m_ActionList.Add( new Cloud_SetScore( XcSingleton<GameInfoMgr>.Instance.gameData.getBaseScore ) );
 
 			//achievement

@@ -38,8 +38,8 @@ public class GameLogicWave_ChangeTerrain : BaseFsm
 			return;
 		}
 		m_time += Time.deltaTime;
-		// After 3 seconds, a boss wave on a boss map requests the boss substate with spawning
-		// still paused. Otherwise spawning resumes and play starts.
+		// After 3 seconds, a boss wave on a boss map goes to the boss state, which resumes
+		// spawning itself. Otherwise spawning resumes and play starts.
 		if (m_time >= 3.0f) {
 			
 			GameLogicMgr.Instance.SetPause (false);
@@ -47,7 +47,7 @@ public class GameLogicWave_ChangeTerrain : BaseFsm
 			{
 				if( true == GameLogicMgr.Instance.getMapRecord.boss)
 				{
-			 		m_gameLogicWave.getLogicMgr.SetState (GameLogicWave.eSTATE.boss);
+			 		GameLogicMgr.Instance.getLogicMgr.SetState (eLOGIC_STATE.boss);
 					return;
 				}
 			}

@@ -32,6 +32,7 @@ public class SystemInfoDlg : UIDlgActiveBase
     // Update is called once per frame
     void Update()
     {
+        SystemInfoMgr.Instance.Update();
         //fps
         string strFps = string.Format("FPS:{0:0}\nAVG:{1:0}\nMIN:{2:0} MAX:{3:0}\n",
                                         SystemInfoMgr.Instance.Curfps,

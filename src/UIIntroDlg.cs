@@ -21,6 +21,7 @@ public class UIIntroDlg : MonoBehaviour
 		// Starts on the second image, index 1.
 		SetImage( 1 );
 
+		CloudMgr.Instance.Init();
 		CloudMgr.Instance.Login();
 		InappMgr.Instance.Init();
 

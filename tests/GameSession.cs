@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 
 /// <summary>
@@ -31,12 +32,11 @@ public static class GameSession
 			{
 				if (t.ContainsGenericParameters || t == typeof(PluginCallbacks))
 					continue;
-				if (null != t.TypeInitializer)
-					t.TypeInitializer.Invoke(null, null);
+				Reinit(t);
 				for (Type b = t.BaseType; null != b; b = b.BaseType)
 				{
-					if (b.IsGenericType && null != b.TypeInitializer)
-						b.TypeInitializer.Invoke(null, null);
+					if (b.IsGenericType)
+						Reinit(b);
 				}
 			}
 		}
@@ -45,6 +45,27 @@ public static class GameSession
 		Program.SetPaths(SaveDir);
 		Scenes.Register();
 		EngineHost.LoadScene(_scene ?? Scenes.Intro);
+	}
+
+	/// <summary>
+	/// A type's statics as a new process has them: each field is cleared (one left at its default, e.g.
+	/// XcSingleton's instance, has no initializer), then the initializer runs again. Reflection's Invoke
+	/// of a type initializer that already ran does nothing, so it is called from emitted code.
+	/// </summary>
+	static void Reinit(Type _t)
+	{
+		foreach (FieldInfo f in _t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+		{
+			if (!f.IsLiteral && !f.IsInitOnly)
+				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+		}
+		if (null == _t.TypeInitializer)
+			return;
+		DynamicMethod run = new DynamicMethod("Reinit", null, Type.EmptyTypes, _t.Module, true);
+		ILGenerator il = run.GetILGenerator();
+		il.Emit(OpCodes.Call, _t.TypeInitializer);
+		il.Emit(OpCodes.Ret);
+		run.Invoke(null, null);
 	}
 
 	/// <summary>Typed commands, one a string, as on the host's standard input.</summary>

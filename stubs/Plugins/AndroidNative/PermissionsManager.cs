@@ -11,16 +11,16 @@ public class PermissionsManager
 
 	public static Action<AN_GrantPermissionsResult> ActionPermissionsRequestCompleted;
 
-	static readonly List<AN_Permission> s_granted = new List<AN_Permission>();
+	readonly List<AN_Permission> m_granted = new List<AN_Permission>();
 
-	public static bool IsPermissionGranted(AN_Permission permission) { return s_granted.Contains(permission); }
+	public static bool IsPermissionGranted(AN_Permission permission) { return Instance.m_granted.Contains(permission); }
 
 	public void RequestPermissions(AN_Permission[] permissions)
 	{
 		foreach (AN_Permission p in permissions)
 		{
-			if (!s_granted.Contains(p))
-				s_granted.Add(p);
+			if (!m_granted.Contains(p))
+				m_granted.Add(p);
 			EngineHost.Output("[permission] " + p + " granted");
 		}
 		PluginCallbacks.Later(() =>
