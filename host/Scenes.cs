@@ -44,7 +44,7 @@ public static class Scenes
 	{
 		Transform ui = UIRoot();
 		GameBaseSystem system = Add<GameBaseSystem>("GameBaseSystem", null);
-		system.mainDlg = Main(Add<UIMainDlg>("mainDlg", ui));
+		system.mainDlg = MainMenu(Add<UIMainDlg>("mainDlg", ui));
 		system.playDlg = Play(Add<UIPlayDlg>("playDlg", ui));
 		UIUserShopDlg shop = system.userShopDlg = Add<UIUserShopDlg>("userShopDlg", ui);
 		shop.selectorMgr = Add<SelectorManager>("selectorMgr", shop.transform);
@@ -61,7 +61,7 @@ public static class Scenes
 		MainCamera();
 	}
 
-	static UIMainDlg Main(UIMainDlg _main)
+	static UIMainDlg MainMenu(UIMainDlg _main)
 	{
 		_main.tutorialDlg = Tutorial(Add<UITutorialDlg>("tutorialDlg", _main.transform));
 		_main.quitDlg = Add<UIQuitDlg>("quitDlg", _main.transform);

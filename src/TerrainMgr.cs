@@ -91,6 +91,7 @@ public class TerrainMgr : MonoSingletonBase<TerrainMgr>
 		if (null != mapch_res) {
 			GameObject.Destroy (mapch_res);
 		}
+		mapch_res = ResUtil.CreateGameObject (_strPath, transform);
 
 		if (null != m_effectData) {
 			XcSingleton<EffectMgr>.Instance.DeleteEffect (m_effectData.getIdx);

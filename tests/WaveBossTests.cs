@@ -63,6 +63,7 @@ public class WaveBossTests
 		Assert.Equal(3, player.getUserData.expData.getlevel);
 		Assert.Equal(eLOGIC_STATE.wave, Logic.getLogicMgr.getCurState);
 		Assert.Equal(1f, Logic.getWaveIdx);
+		Assert.Contains("map_1_2", MonoSingletonBase<TerrainMgr>.Instance.mapch_res.name);
 		Assert.Contains("map_1_2_fx", MonoSingletonBase<TerrainMgr>.Instance.m_effectData.name);
 		Assert.True(Logic.isPause);
 		Assert.Empty(XcSingleton<EntityMgr>.Instance.getMonsterList);
@@ -135,9 +136,9 @@ public class WaveBossTests
 		long score = XcSingleton<GameInfoMgr>.Instance.gameData.getScore;
 		WaitFor(delegate
 		{
-			// between bites the player is put next to the boss again
+			// between bites the player is put on the boss again, so the boss is the nearest bite
 			if (player.IsCurState(eENTITY_FSM.IDLE) || player.IsCurState(eENTITY_FSM.RUN))
-				player.getMover.SetPos(boss.getMover.getPos - Vector3.right);
+				player.getMover.SetPos(boss.getMover.getPos);
 			return 0 < XcSingleton<GameInfoMgr>.Instance.gameData.bossList.Count;
 		}, 6f);
 		GameSession.Do("wait 1");
