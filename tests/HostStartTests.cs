@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -9,26 +7,13 @@ public class HostStartTests
 	[Fact]
 	public void IntroOpensStage1MainMenu()
 	{
-		List<string> lines = new List<string>();
-		EngineHost.Reset();
-		EngineHost.Output = lines.Add;
-		Program.SetPaths(Path.Combine(Path.GetTempPath(), "hoststart-" + System.Guid.NewGuid().ToString("N")));
-		Scenes.Register();
-		XcSingleton<GameSystemMgr>.Instance.SetState(GameSystemMgr.eSTATE.intro);
-		try
-		{
-			EngineHost.LoadScene(Scenes.Intro);
-			EngineHost.Run(3.9f);
-			Assert.Equal(Scenes.Intro, EngineHost.CurrentScene);
-			EngineHost.Run(1f);
-		}
-		finally
-		{
-			EngineHost.Output = System.Console.WriteLine;
-		}
+		GameSession.Start();
+		EngineHost.Run(3.9f);
+		Assert.Equal(Scenes.Intro, EngineHost.CurrentScene);
+		EngineHost.Run(1f);
 
 		Assert.Equal("Stage_1", EngineHost.CurrentScene);
-		Assert.Contains("[scene] Stage_1", lines);
+		Assert.Contains("[scene] Stage_1", GameSession.Lines);
 		Assert.Equal(GameSystemMgr.eSTATE.main, XcSingleton<GameSystemMgr>.Instance.getState);
 		UIMainDlg main = MonoSingletonBase<GameBaseSystem>.Instance.mainDlg;
 		Assert.True(main.isOpenDlg);
