@@ -17,7 +17,7 @@ public static class PluginCallbacks
 		EngineHost.FrameEnded += Deliver;
 	}
 
-	public static void Later(Action callback)
+	internal static void Later(Action callback)
 	{
 		DropIfReset();
 		s_posted.Add(callback);

@@ -24,18 +24,17 @@ namespace UnityEngine
 
 		public float speed
 		{
-			get { return m_speed; }
 			set { Fold(); m_speed = value; }
 		}
 
-		// a Once (or Default) clip stops when its time passes either end; other modes keep playing
+		// a Once clip stops when its time passes either end; a Loop clip keeps playing
 		internal bool isPlaying
 		{
 			get
 			{
 				if (!m_playing)
 					return false;
-				if (WrapMode.Once != wrapMode && WrapMode.Default != wrapMode)
+				if (WrapMode.Once != wrapMode)
 					return true;
 				Fold();
 				if (m_time >= Length || m_time < 0f)

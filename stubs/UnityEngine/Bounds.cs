@@ -8,7 +8,7 @@ namespace UnityEngine
 		Vector3 m_center;
 		Vector3 m_extents;
 
-		public Bounds(Vector3 center, Vector3 size)
+		internal Bounds(Vector3 center, Vector3 size)
 		{
 			m_center = center;
 			m_extents = size * 0.5f;
@@ -16,8 +16,8 @@ namespace UnityEngine
 
 		public Vector3 center { get { return m_center; } }
 		public Vector3 extents { get { return m_extents; } }
-		public Vector3 min { get { return m_center - m_extents; } }
-		public Vector3 max { get { return m_center + m_extents; } }
+		Vector3 min { get { return m_center - m_extents; } }
+		Vector3 max { get { return m_center + m_extents; } }
 
 		// slab test: the ray (t >= 0) enters every axis' slab before it leaves any
 		public bool IntersectRay(Ray ray)

@@ -3,8 +3,7 @@ namespace UnityEngine
 {
 	public class Collider : Component
 	{
-		// the collider's box in local units, before the object's scale
-		internal virtual Vector3 localCenter { get { return Vector3.zero; } }
+		// the collider's box size in local units, before the object's scale; the box is centred on the object
 		internal virtual Vector3 localSize { get { return Vector3.one; } }
 
 		public Bounds bounds
@@ -12,9 +11,8 @@ namespace UnityEngine
 			get
 			{
 				Vector3 s = transform.lossyScale;
-				Vector3 c = localCenter;
 				Vector3 z = localSize;
-				Vector3 center = transform.position + new Vector3(c.x * s.x, c.y * s.y, c.z * s.z);
+				Vector3 center = transform.position;
 				Vector3 size = new Vector3(Mathf.Abs(z.x * s.x), Mathf.Abs(z.y * s.y), Mathf.Abs(z.z * s.z));
 				return new Bounds(center, size);
 			}

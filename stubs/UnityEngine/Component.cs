@@ -15,18 +15,8 @@ namespace UnityEngine
 			set { m_gameObject.name = value; }
 		}
 
-		public string tag
-		{
-			get { return m_gameObject.tag; }
-			set { m_gameObject.tag = value; }
-		}
-
 		public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
 
 		public T GetComponentInChildren<T>() { return m_gameObject.GetComponentInChildren<T>(); }
-
-		public T[] GetComponentsInChildren<T>() { return m_gameObject.GetComponentsInChildren<T>(); }
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
 	}
 }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal readonly MonoBehaviour m_owner;
 		private readonly Stack<IEnumerator> m_stack = new Stack<IEnumerator>();

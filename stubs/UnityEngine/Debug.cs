@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): the log; a warning is printed as one line.
 namespace UnityEngine
 {
-	public class Debug
+	public static class Debug
 	{
 		public static void LogWarning(object message)
 		{

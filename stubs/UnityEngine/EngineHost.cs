@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	public static class EngineHost
 	{
-		public static float FrameStep = 1f / 30f;
+		private const float FrameStep = 1f / 30f;
 		public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
 		public static readonly Dictionary<string, Action<GameObject>> Prefabs = new Dictionary<string, Action<GameObject>>(StringComparer.OrdinalIgnoreCase);
 		public static Action<string> Output = Console.WriteLine;
@@ -55,7 +55,7 @@ namespace UnityEngine
 			Output("[scene] " + name);
 		}
 
-		public static void Frame()
+		private static void Frame()
 		{
 			s_frame++;
 			Time.deltaTime = FrameStep * Time.timeScale;

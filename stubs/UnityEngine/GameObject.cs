@@ -16,8 +16,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name) : this(name, true) { }
 
 		internal GameObject(string name, bool live)
@@ -59,7 +57,7 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
-		public Component AddComponent(Type type)
+		internal Component AddComponent(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.m_gameObject = this;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Input
+	public static class Input
 	{
 		internal static Vector3 s_nextPosition;
 		internal static bool s_nextHeld;
@@ -15,7 +15,7 @@ namespace UnityEngine
 		private static bool s_down;
 		private static bool s_up;
 
-		public static bool multiTouchEnabled { get; set; }
+		public static bool multiTouchEnabled { set { } }
 
 		public static Vector3 mousePosition { get { return s_position; } }
 
@@ -68,7 +68,6 @@ namespace UnityEngine
 			s_nextHeld = s_held = s_down = s_up = false;
 			s_nextKeys.Clear();
 			s_keys.Clear();
-			multiTouchEnabled = false;
 		}
 	}
 }

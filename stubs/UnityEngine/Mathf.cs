@@ -6,16 +6,15 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float PI = (float)Math.PI;
-		public const float Deg2Rad = PI / 180f;
-		public const float Rad2Deg = 180f / PI;
+		internal const float Deg2Rad = PI / 180f;
+		internal const float Rad2Deg = 180f / PI;
 
 		public static float Abs(float f) { return Math.Abs(f); }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-		public static float Sin(float f) { return (float)Math.Sin(f); }
-		public static float Cos(float f) { return (float)Math.Cos(f); }
+		internal static float Sqrt(float f) { return (float)Math.Sqrt(f); }
+		internal static float Sin(float f) { return (float)Math.Sin(f); }
+		internal static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Atan(float f) { return (float)Math.Atan(f); }
-		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
-		public static float Max(float a, float b) { return a > b ? a : b; }
+		internal static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 		public static int Max(int a, int b) { return a > b ? a : b; }
 		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static float Round(float f) { return (float)Math.Round(f); }
@@ -27,6 +26,6 @@ namespace UnityEngine
 			return value;
 		}
 
-		public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
+		internal static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
 	}
 }

@@ -11,7 +11,7 @@ namespace UnityEngine
 		private string m_name = "";
 		internal bool m_destroyed;
 
-		public Object()
+		internal Object()
 		{
 			m_id = ++s_nextId;
 		}
@@ -81,7 +81,5 @@ namespace UnityEngine
 		}
 
 		public override int GetHashCode() { return m_id; }
-
-		public override string ToString() { return name; }
 	}
 }

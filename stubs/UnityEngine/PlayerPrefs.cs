@@ -6,7 +6,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public class PlayerPrefs
+	public static class PlayerPrefs
 	{
 		internal static Dictionary<string, string> s_prefs;
 
@@ -58,8 +58,6 @@ namespace UnityEngine
 			prefs[key] = value;
 			Save();
 		}
-
-		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
 
 		public static float GetFloat(string key, float defaultValue)
 		{

@@ -4,7 +4,7 @@ using System.Diagnostics;
 
 namespace UnityEngine
 {
-	public class Profiler
+	public static class Profiler
 	{
 		private static uint Clamp(long bytes) { return (uint)Math.Min(bytes, uint.MaxValue); }
 

@@ -1,8 +1,8 @@
-// Stand-in for the Unity engine (UnityEngine): rendering quality settings; held, nothing is drawn.
+// Stand-in for the Unity engine (UnityEngine): rendering quality settings; nothing is drawn, so a setting is ignored.
 namespace UnityEngine
 {
-	public class QualitySettings
+	public static class QualitySettings
 	{
-		public static int vSyncCount { get; set; }
+		public static int vSyncCount { set { } }
 	}
 }

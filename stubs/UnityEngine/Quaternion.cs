@@ -5,12 +5,12 @@ namespace UnityEngine
 {
 	public struct Quaternion
 	{
-		public float x;
-		public float y;
-		public float z;
-		public float w;
+		float x;
+		float y;
+		float z;
+		float w;
 
-		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+		Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
 		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
 
@@ -24,7 +24,7 @@ namespace UnityEngine
 			return new Quaternion(n.x * s, n.y * s, n.z * s, Mathf.Cos(h));
 		}
 
-		public static Quaternion Euler(float x, float y, float z)
+		static Quaternion Euler(float x, float y, float z)
 		{
 			return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
 		}
@@ -68,7 +68,7 @@ namespace UnityEngine
 
 		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
 
-		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
+		static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
 		{
 			Vector3 f = forward.normalized;
 			if (f == Vector3.zero)

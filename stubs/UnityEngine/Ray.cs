@@ -13,6 +13,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 origin { get { return m_origin; } }
-		public Vector3 direction { get { return m_direction; } }
+		internal Vector3 direction { get { return m_direction; } }
 	}
 }

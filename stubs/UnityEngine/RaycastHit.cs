@@ -3,7 +3,7 @@ namespace UnityEngine
 {
 	public struct RaycastHit
 	{
-		public Vector3 point { get; set; }
-		public Collider collider { get; set; }
+		public Vector3 point { get; }
+		public Collider collider { get; }
 	}
 }

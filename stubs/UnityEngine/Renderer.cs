@@ -8,7 +8,6 @@ namespace UnityEngine
 		public Material[] materials
 		{
 			get { return m_materials; }
-			set { m_materials = value; }
 		}
 	}
 }

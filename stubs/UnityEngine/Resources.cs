@@ -5,16 +5,11 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public class Resources
+	public static class Resources
 	{
 		public static T Load<T>(string path) where T : Object
 		{
 			return Load(path, typeof(T)) as T;
-		}
-
-		public static Object Load(string path)
-		{
-			return Load(path, typeof(Object));
 		}
 
 		private static Object Load(string path, Type type)

@@ -4,9 +4,7 @@ namespace UnityEngine
 	public enum RuntimePlatform
 	{
 		OSXEditor = 0,
-		WindowsPlayer = 2,
 		IPhonePlayer = 8,
 		Android = 11,
-		LinuxPlayer = 13,
 	}
 }

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): the size of the screen in pixels (a landscape phone screen).
 namespace UnityEngine
 {
-	public class Screen
+	public static class Screen
 	{
 		public static int width { get { return 1280; } }
 

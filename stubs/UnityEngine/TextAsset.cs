@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine (UnityEngine): the contents of a file under Resources.
-using System.Text;
-
 namespace UnityEngine
 {
 	public class TextAsset : Object
@@ -13,7 +11,5 @@ namespace UnityEngine
 		}
 
 		public byte[] bytes { get { return m_bytes; } }
-
-		public string text { get { return Encoding.UTF8.GetString(m_bytes); } }
 	}
 }

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): a 2D image; it holds no pixels (ReadPixels and Apply do nothing, as nothing is drawn).
 namespace UnityEngine
 {
-	public class Texture2D : Texture
+	public class Texture2D : Object
 	{
 		internal Texture2D() { }
 

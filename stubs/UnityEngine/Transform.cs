@@ -36,14 +36,9 @@ namespace UnityEngine
 			set { SetParent(value, true); }
 		}
 
-		public Transform root
+		internal Transform root
 		{
 			get { return null == (object)m_parent ? this : m_parent.root; }
-		}
-
-		public void SetParent(Transform p)
-		{
-			SetParent(p, true);
 		}
 
 		public void SetParent(Transform p, bool worldPositionStays)
@@ -78,7 +73,7 @@ namespace UnityEngine
 
 		public Quaternion localRotation
 		{
-			get { return m_localRotation; }
+			internal get { return m_localRotation; }
 			set { m_localRotation = value; }
 		}
 
@@ -100,7 +95,7 @@ namespace UnityEngine
 			set { m_localRotation = null == (object)m_parent ? value : Quaternion.Inverse(m_parent.rotation) * value; }
 		}
 
-		public Vector3 lossyScale
+		internal Vector3 lossyScale
 		{
 			get
 			{
@@ -113,24 +108,7 @@ namespace UnityEngine
 			}
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
-
-		public Vector3 localEulerAngles
-		{
-			get { return m_localRotation.eulerAngles; }
-			set { m_localRotation = Quaternion.Euler(value); }
-		}
-
-		public Vector3 forward
-		{
-			get { return rotation * Vector3.forward; }
-		}
-
-		public Vector3 TransformPoint(Vector3 p)
+		Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 local = m_localPosition + m_localRotation * new Vector3(p.x * m_localScale.x, p.y * m_localScale.y, p.z * m_localScale.z);
 			return null == (object)m_parent ? local : m_parent.TransformPoint(local);
@@ -142,10 +120,6 @@ namespace UnityEngine
 			Vector3 r = Quaternion.Inverse(m_localRotation) * (q - m_localPosition);
 			return new Vector3(r.x / m_localScale.x, r.y / m_localScale.y, r.z / m_localScale.z);
 		}
-
-		public int childCount { get { return m_children.Count; } }
-
-		public Transform GetChild(int index) { return m_children[index]; }
 
 		public Transform Find(string path)
 		{

@@ -5,8 +5,5 @@ namespace UnityEngine
 	{
 		Once = 1,
 		Loop = 2,
-		PingPong = 4,
-		Default = 0,
-		ClampForever = 8,
 	}
 }

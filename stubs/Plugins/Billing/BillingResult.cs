@@ -6,7 +6,7 @@ public class BillingResult
 	public GooglePurchaseTemplate Purchase;
 	public string Message;
 
-	public BillingResult(bool success, GooglePurchaseTemplate purchase, string message)
+	internal BillingResult(bool success, GooglePurchaseTemplate purchase, string message)
 	{
 		IsSuccess = success;
 		Purchase = purchase;

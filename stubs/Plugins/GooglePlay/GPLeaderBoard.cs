@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// <summary>One board holding the local player's best score.</summary>
 public class GPLeaderBoard
 {
-	public GPScore PlayerScore;
+	internal GPScore PlayerScore;
 
 	public GPScore GetCurrentPlayerScore(GPBoardTimeSpan span, GPCollectionType collection) { return PlayerScore; }
 

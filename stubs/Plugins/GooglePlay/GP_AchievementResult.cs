@@ -4,5 +4,5 @@ public class GP_AchievementResult : GooglePlayResult
 {
 	public string achievementId;
 
-	public GP_AchievementResult(bool succeeded, string id) : base(succeeded) { achievementId = id; }
+	internal GP_AchievementResult(bool succeeded, string id) : base(succeeded) { achievementId = id; }
 }

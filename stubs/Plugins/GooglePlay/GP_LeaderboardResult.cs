@@ -2,5 +2,5 @@
 // scores and achievements are kept in memory, every request is answered on a later frame.
 public class GP_LeaderboardResult : GooglePlayResult
 {
-	public GP_LeaderboardResult(bool succeeded) : base(succeeded) { }
+	internal GP_LeaderboardResult(bool succeeded) : base(succeeded) { }
 }

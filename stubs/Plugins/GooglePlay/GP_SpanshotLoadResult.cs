@@ -2,5 +2,5 @@
 // scores and achievements are kept in memory, every request is answered on a later frame.
 public class GP_SpanshotLoadResult : GooglePlayResult
 {
-	public GP_SpanshotLoadResult(bool succeeded) : base(succeeded) { }
+	internal GP_SpanshotLoadResult(bool succeeded) : base(succeeded) { }
 }

@@ -4,5 +4,5 @@ public class GooglePlayResult
 {
 	public bool IsSucceeded;
 
-	public GooglePlayResult(bool succeeded) { IsSucceeded = succeeded; }
+	internal GooglePlayResult(bool succeeded) { IsSucceeded = succeeded; }
 }

@@ -8,7 +8,5 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 
 		public static implicit operator ObscuredLong(long value) { return new ObscuredLong { m_value = value }; }
 		public static implicit operator long(ObscuredLong value) { return value.m_value; }
-
-		public override string ToString() { return m_value.ToString(); }
 	}
 }

@@ -8,7 +8,5 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 
 		public static implicit operator ObscuredString(string value) { return new ObscuredString { m_value = value }; }
 		public static implicit operator string(ObscuredString value) { return null == value ? null : value.m_value; }
-
-		public override string ToString() { return m_value; }
 	}
 }

@@ -6,8 +6,8 @@ namespace uTools
 {
 	public class uTweenPosition : uTweener
 	{
-		public Vector3 from = Vector3.zero;
-		public Vector3 to = Vector3.zero;
+		Vector3 from = Vector3.zero;
+		Vector3 to = Vector3.zero;
 
 		protected override void Sample(float factor)
 		{

@@ -6,8 +6,8 @@ namespace uTools
 {
 	public class uTweenScale : uTweener
 	{
-		public Vector3 from = Vector3.zero;
-		public Vector3 to = new Vector3(1f, 1f, 1f);
+		Vector3 from = Vector3.zero;
+		Vector3 to = new Vector3(1f, 1f, 1f);
 
 		protected override void Sample(float factor)
 		{

@@ -6,7 +6,7 @@ namespace uTools
 	{
 		public float from = 0f;
 		public float to = 1f;
-		public float value;
+		internal float value;
 
 		protected override void Sample(float factor)
 		{

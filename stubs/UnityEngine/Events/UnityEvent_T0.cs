@@ -9,7 +9,7 @@ namespace UnityEngine.Events
 
 		public void AddListener(UnityAction<T0> call) { m_listeners.Add(call); }
 
-		public void Invoke(T0 arg0)
+		internal void Invoke(T0 arg0)
 		{
 			foreach (UnityAction<T0> call in m_listeners.ToArray())
 				call(arg0);

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine.UI): a UI picture; it holds its sprite and fill amount (0 to 1).
 namespace UnityEngine.UI
 {
-	public class Image : MaskableGraphic
+	public class Image : Graphic
 	{
 		public Sprite sprite;
 

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine.UI): a UI label (the host's `show` prints it).
 namespace UnityEngine.UI
 {
-	public class Text : MaskableGraphic
+	public class Text : Graphic
 	{
 		string m_text = "";
 

@@ -32,7 +32,6 @@ namespace UnityEngine.UI
 
 		public ToggleGroup group
 		{
-			get { return m_group; }
 			set
 			{
 				if (null != m_group)
