@@ -3,28 +3,11 @@ using Xunit;
 
 /// <summary>
 /// The buffs' rules: each acts on what its name says for its time and undoes it at its end; ClearBuffList ends them.
+/// (ScreenHide's smog: WaveBossTests.TrapsGiveTheirDebuffs.)
 /// </summary>
 public class BuffRuleTests
 {
 	static GameLogicMgr Logic { get { return XcSingleton<GameLogicMgr>.Instance; } }
-
-	/// <summary>Play with the stage's spawning held, so only what a test places is near the player.</summary>
-	static UserEntity StartQuietPlay()
-	{
-		GameSession.ToMainMenu();
-		GameSession.Do("click btnStart", "wait 1");
-		MonoSingletonBase<SpawnManager>.Instance.SetPause(true);
-		return Logic.getPlayer;
-	}
-
-	/// <summary>A creature as big as the player, away from it: neither eats the other.</summary>
-	static MonsterEntity AddMonster(float _addSpeed)
-	{
-		MonsterData data = new MonsterData();
-		data.tableIndex = 1001;
-		data.addSpeed = _addSpeed;
-		return XcSingleton<EntityMgr>.Instance.AddMonsterEntity(data, new Vector3(6f, 0f, 6f), Quaternion.identity);
-	}
 
 	/// <summary>How far the player runs in 0.5 s while the joystick is pulled up.</summary>
 	static Vector3 DragUp()
@@ -41,7 +24,7 @@ public class BuffRuleTests
 	[Fact]
 	public void SpeedBuffsLastTheirTime()
 	{
-		UserEntity player = StartQuietPlay();
+		UserEntity player = GameSession.StartPlay(true);
 		Mover mover = player.getMover.getMover;
 		BuffMgr buffs = player.getBuffMgr;
 
@@ -61,10 +44,10 @@ public class BuffRuleTests
 		GameSession.Do("wait 3");
 		Assert.Equal(0f, mover.getAddMoveSpeed);
 
-		MonsterEntity fast = AddMonster(1.5f);
+		MonsterEntity fast = GameSession.AddMonster(1001, 1f, new Vector3(6f, 0f, 6f), 1.5f);
 		buffs.AddBuff(new Buff_MobMoveSpeed(player, -10, 10));
 		GameSession.Do("wait 5");
-		MonsterEntity late = AddMonster(0f);
+		MonsterEntity late = GameSession.AddMonster(1001, 1f, new Vector3(6f, 0f, 6f));
 		GameSession.Do("wait 0.1");
 		Assert.Equal(0f, fast.getMover.getMover.getMoveSpeed);
 		Assert.Equal(0f, late.getMover.getMover.getMoveSpeed);
@@ -81,7 +64,7 @@ public class BuffRuleTests
 	[Fact]
 	public void SizeChangeLastsItsTime()
 	{
-		UserEntity player = StartQuietPlay();
+		UserEntity player = GameSession.StartPlay(true);
 		player.getBuffMgr.AddBuff(new Buff_SizeChange(player, 3, 10));
 		GameSession.Do("wait 9.8");
 		Assert.Equal(4f, player.getModel.getOrgSize, 3);
@@ -95,7 +78,7 @@ public class BuffRuleTests
 	[Fact]
 	public void StunAndKeyReverseActOnTheJoystickForTheirTime()
 	{
-		UserEntity player = StartQuietPlay();
+		UserEntity player = GameSession.StartPlay(true);
 		player.getBuffMgr.AddBuff(new Buff_IceStun(player, 2));
 		GameSession.Do("wait 0.1");
 		Assert.Equal(eENTITY_FSM.STUN, player.getFsmMgr.getCurState);
@@ -110,26 +93,12 @@ public class BuffRuleTests
 		Assert.True(DragUp().z > 0.5f);
 	}
 
-	// ScreenHide brings the smog over the play screen; the smog fades out and goes by itself.
-	[Fact]
-	public void ScreenHideBringsSmogThatGoes()
-	{
-		UserEntity player = StartQuietPlay();
-		UnityEngine.UI.Image smog = MonoSingletonBase<UIPlayDlg>.Instance.imgSmog;
-		player.getBuffMgr.AddBuff(new Buff_ScreenHide(player, 0.1f));
-		GameSession.Do("wait 0.7");
-		Assert.True(smog.gameObject.activeSelf);
-		Assert.Equal(1f, smog.color.a, 2);
-		GameSession.Do("wait 1.5");
-		Assert.False(smog.gameObject.activeSelf);
-	}
-
 	// ClearBuffList ends every buff at once, each undoing what it did.
 	[Fact]
 	public void ClearBuffListEndsEveryBuff()
 	{
-		UserEntity player = StartQuietPlay();
-		MonsterEntity mob = AddMonster(1.5f);
+		UserEntity player = GameSession.StartPlay(true);
+		MonsterEntity mob = GameSession.AddMonster(1001, 1f, new Vector3(6f, 0f, 6f), 1.5f);
 		BuffMgr buffs = player.getBuffMgr;
 		buffs.AddBuff(new Buff_SizeChange(player, 3, 10));
 		buffs.AddBuff(new Buff_MobMoveSpeed(player, -10, 10));

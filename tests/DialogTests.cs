@@ -7,17 +7,6 @@ public class DialogTests
 	static GameDataManagement Data { get { return XcSingleton<GameInfoMgr>.Instance.gameData; } }
 	static GameSystemMgr.eSTATE State { get { return XcSingleton<GameSystemMgr>.Instance.getState; } }
 
-	static void Coupon(string _code)
-	{
-		GameSession.Do("click btnCoupon", "wait 0.5", "type input " + _code, "click btnOk", "wait 0.5");
-	}
-
-	// The main menu's start: play after 0.8 s, the stage loaded and the player spawned.
-	static void StartPlay()
-	{
-		GameSession.Do("click btnStart", "wait 1.5");
-	}
-
 	// The player is eaten as a bigger creature's hit does it: its entity deleted; play then turns to the result.
 	static void Die()
 	{
@@ -35,8 +24,7 @@ public class DialogTests
 	[Fact]
 	public void PauseDialogStopsAndResumesPlay()
 	{
-		GameSession.ToMainMenu();
-		StartPlay();
+		GameSession.StartPlay();
 		GameSession.Do("click btnPause", "wait 0.1");
 		Assert.True(Play.pauseDlg.isOpenDlg);
 		Assert.True(XcSingleton<GameLogicMgr>.Instance.isPause);
@@ -61,9 +49,8 @@ public class DialogTests
 	[Fact]
 	public void ResultAddsRunGoldAndNextPaysForEachRestart()
 	{
-		GameSession.ToMainMenu();
-		Coupon("160719");
-		StartPlay();
+		GameSession.StartPlay();
+		Data.SetGold(130);
 		long gold = Data.getGold + XcSingleton<GameLogicMgr>.Instance.getGold;
 		Die();
 		Assert.True(Play.resultDlg.isOpenDlg);
@@ -83,8 +70,7 @@ public class DialogTests
 		Assert.Contains(State, new[] { GameSystemMgr.eSTATE.select, GameSystemMgr.eSTATE.main });
 		Assert.Equal(GameSystemMgr.eSTATE.select == State, MonoSingletonBase<GameBaseSystem>.Instance.userShopDlg.gameObject.activeSelf);
 
-		GameSession.Restart();
-		GameSession.Do("wait 4.5");
+		GameSession.ToMainMenu(true);
 		Assert.Equal(gold, Data.getGold);
 	}
 
@@ -93,8 +79,7 @@ public class DialogTests
 	[Fact]
 	public void NextWithoutGoldDoesNothingAndMenuKeepsBestScore()
 	{
-		GameSession.ToMainMenu();
-		StartPlay();
+		GameSession.StartPlay();
 		Data.SetScore(Data.getScore + 40);
 		long score = Data.getScore;
 		Die();
@@ -114,10 +99,8 @@ public class DialogTests
 	[Fact]
 	public void SixthRestartEndsTheResultByItself()
 	{
-		GameSession.ToMainMenu();
-		Coupon("160719");
-		Coupon("160423");
-		StartPlay();
+		GameSession.StartPlay();
+		Data.SetGold(210);
 		for (int i = 0; i < 5; ++i)
 		{
 			Die();
@@ -140,7 +123,7 @@ public class DialogTests
 	public void ShopBuysTheSwipedCharacterAndStartsIt()
 	{
 		GameSession.ToMainMenu();
-		Coupon("161002");
+		Data.SetGold(500);
 		GameSession.Do("click btnUsershop", "wait 1");
 		UIUserShopDlg shop = MonoSingletonBase<GameBaseSystem>.Instance.userShopDlg;
 		Swipe(-200);
@@ -148,8 +131,7 @@ public class DialogTests
 		GameSession.Do("click btnBuy", "wait 0.1", "click btnStart", "wait 1");
 		Assert.Equal("Stage_2", EngineHost.CurrentScene);
 
-		GameSession.Restart();
-		GameSession.Do("wait 4.5");
+		GameSession.ToMainMenu(true);
 		Assert.Equal(200, Data.getGold);
 		Assert.True(XcSingleton<GameInfoMgr>.Instance.userData.IsHaveUser(2));
 		Assert.Equal(2, XcSingleton<GameInfoMgr>.Instance.userData.getSelectUserIdx);
@@ -185,8 +167,7 @@ public class DialogTests
 	[Fact]
 	public void ScreenshotSharesOnlyWithPermission()
 	{
-		GameSession.ToMainMenu();
-		StartPlay();
+		GameSession.StartPlay();
 		GameSession.Do("click btnPicture", "wait 0.1");
 		UIScreenShotDlg shot = Play.screenShotDlg;
 		Assert.True(shot.isOpen);
@@ -194,7 +175,7 @@ public class DialogTests
 		Assert.True(XcSingleton<GameLogicMgr>.Instance.isPause);
 
 		GameSession.Do("click btnFacebook", "wait 0.1");
-		Assert.DoesNotContain(GameSession.Lines, l => l.StartsWith("[share]"));
+		Assert.DoesNotContain(GameSession.Lines, l => l.StartsWith("[share]") || l.StartsWith("[permission]"));
 		GameSession.Do("answer yes", "click btnFacebook", "wait 0.1");
 		Assert.Contains("[permission] WRITE_EXTERNAL_STORAGE granted", GameSession.Lines);
 		GameSession.Do("click btnFacebook", "wait 0.1");

@@ -11,10 +11,10 @@ public class EntityRuleTests
 	[Fact]
 	public void OnlyTheBiggerEatsInReach()
 	{
-		UserEntity player = PlayTests.StartQuietPlay();
-		MonsterEntity big = PlayTests.AddMonster(1001, 2f, new Vector3(1f, 0, 0));
-		MonsterEntity small = PlayTests.AddMonster(1001, 0.5f, new Vector3(0, 0, 1.4f));
-		PlayTests.AddMonster(1001, 0.3f, new Vector3(-3f, 0, 0));
+		UserEntity player = GameSession.StartPlay(true);
+		MonsterEntity big = GameSession.AddMonster(1001, 2f);
+		MonsterEntity small = GameSession.AddMonster(1001, 0.5f, new Vector3(0, 0, 1.4f));
+		GameSession.AddMonster(1001, 0.3f, new Vector3(-3f, 0, 0));
 		GameSession.Do("wait 0.03");
 		Assert.Same(small, player.getEntityAttack.getTargetEntity);
 		Assert.Equal(eENTITY_FSM.READY_HIT, player.getFsmMgr.getNextState);
@@ -37,28 +37,28 @@ public class EntityRuleTests
 	[Fact]
 	public void EatingRewardsByKind()
 	{
-		UserEntity player = PlayTests.StartQuietPlay();
-		PlayTests.AddMonster(3003, 0.65f, new Vector3(1f, 0, 0));
+		UserEntity player = GameSession.StartPlay(true);
+		GameSession.AddMonster(3003, 0.65f);
 		GameSession.Do("wait 2.5");
 		Assert.Equal(XcSingleton<GameLogicMgr>.Instance.getMapRecord.goldmob_times, XcSingleton<GameLogicMgr>.Instance.getGold);
 		Assert.Equal("1", MonoSingletonBase<UIPlayDlg>.Instance.GetComponentInChildren<UIPlayShowMoney>().textGold.text);
 
-		PlayTests.AddMonster(3001, 0.65f, new Vector3(1f, 0, 0));
+		GameSession.AddMonster(3001, 0.65f);
 		GameSession.Do("wait 2.5");
 		Assert.Equal(XcSingleton<GameLogicMgr>.Instance.getMapRecord.peachmob_times, XcSingleton<GameLogicMgr>.Instance.getCash);
 
-		PlayTests.AddMonster(4003, 0.65f, new Vector3(1f, 0, 0));
+		GameSession.AddMonster(4003, 0.65f);
 		GameSession.Do("wait 2.5");
 		Assert.True(player.getBuffMgr.isMoveSpeed);
 
-		PlayTests.AddMonster(7001, 0.7f, new Vector3(1f, 0, 0));
+		GameSession.AddMonster(7001, 0.7f);
 		GameSession.Do("wait 2.5");
 		Assert.Single(player.getObjList);
 		Assert.Equal(7001, player.getObjList[0].getRecord.index);
 
-		MonsterEntity normal = PlayTests.AddMonster(1001, 0.7f, new Vector3(0, 0, 8f));
+		MonsterEntity normal = GameSession.AddMonster(1001, 0.7f, new Vector3(0, 0, 8f));
 		GameSession.Do("wait 1.2");
-		PlayTests.AddMonster(3002, 0.7f, new Vector3(1f, 0, 0));
+		GameSession.AddMonster(3002, 0.7f);
 		GameSession.Do("wait 0.6");
 		Assert.False(EntityBase.IsLife(normal));
 		Assert.Contains(XcSingleton<EntityMgr>.Instance.getMonsterList.Values, m => 3003 == m.getRecord.index && 5f < m.getMover.getPos.z);
@@ -68,11 +68,10 @@ public class EntityRuleTests
 	[Fact]
 	public void EnoughExpLevelsUp()
 	{
-		UserEntity player = PlayTests.StartQuietPlay();
+		UserEntity player = GameSession.StartPlay(true);
 		Camera camera = Camera.main;
 		Assert.Equal(10f, Vector3.Distance(camera.transform.position, player.getMover.getPos), 2);
-		player.getUserData.expData.SetExp(player.getUserData.expData.getMaxExp - 1);
-		PlayTests.AddMonster(1001, 0.5f, new Vector3(1, 0, 0));
+		GameSession.FeedToNextLevel();
 
 		bool wasLevelUp = false;
 		for (int i = 0; i < 90 && !wasLevelUp; ++i)
@@ -93,8 +92,8 @@ public class EntityRuleTests
 	[Fact]
 	public void BiteLandsAtHitTimeOrMisses()
 	{
-		UserEntity player = PlayTests.StartQuietPlay();
-		MonsterEntity mob = PlayTests.AddMonster(1001, 0.5f, new Vector3(20f, 0, 0));
+		UserEntity player = GameSession.StartPlay(true);
+		MonsterEntity mob = GameSession.AddMonster(1001, 0.5f, new Vector3(20f, 0, 0));
 		player.getEntityAttack.SetTargetEntity(mob);
 		int hits = 0;
 		AiHit bite = new AiHit(player);
@@ -120,12 +119,11 @@ public class EntityRuleTests
 	[Fact]
 	public void LevelTimerHoldsWhileBuffed()
 	{
-		UserEntity player = PlayTests.StartQuietPlay();
+		UserEntity player = GameSession.StartPlay(true);
 		GameSession.Do("wait 2");
 		Assert.Equal(0f, XcSingleton<GameLogicMgr>.Instance.level_amount);
 
-		player.getUserData.expData.SetExp(player.getUserData.expData.getMaxExp - 1);
-		PlayTests.AddMonster(1001, 0.5f, new Vector3(1, 0, 0));
+		GameSession.FeedToNextLevel();
 		GameSession.Do("wait 3");
 		float amount = XcSingleton<GameLogicMgr>.Instance.level_amount;
 		Assert.True(0f < amount);

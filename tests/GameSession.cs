@@ -75,10 +75,49 @@ public static class GameSession
 			Commands.Run(c);
 	}
 
-	/// <summary>Started at the intro, waited into the main menu of Stage_1 (tutorial closed on a first run).</summary>
-	public static void ToMainMenu()
+	/// <summary>Started at the intro (with _again the next start on the same save folder), waited into the main menu of
+	/// Stage_1; on a first run the tutorial is open over it.</summary>
+	public static void ToMainMenu(bool _again = false)
 	{
-		Start();
+		if (_again)
+			Restart();
+		else
+			Start();
 		EngineHost.Run(4.5f);
+	}
+
+	/// <summary>A first start, the main menu's start button and its 0.8 s into play; with _hold the spawning held.</summary>
+	public static UserEntity StartPlay(bool _hold = false)
+	{
+		ToMainMenu();
+		Do("click btnStart", "wait 1");
+		if (_hold)
+			HoldSpawning();
+		return XcSingleton<GameLogicMgr>.Instance.getPlayer;
+	}
+
+	/// <summary>The stage's spawn points held, so only what a test places comes near the player.</summary>
+	public static void HoldSpawning()
+	{
+		MonoSingletonBase<SpawnManager>.Instance.SetPause(true);
+	}
+
+	/// <summary>A creature of the monster table placed as a spawn point places one: at _pos, or next to the player.</summary>
+	public static MonsterEntity AddMonster(int _tableIndex, float _size, Vector3? _pos = null, float _addSpeed = 0f)
+	{
+		MonsterData data = new MonsterData();
+		data.tableIndex = _tableIndex;
+		data.size = _size;
+		data.addSpeed = _addSpeed;
+		Vector3 pos = _pos ?? XcSingleton<GameLogicMgr>.Instance.getPlayer.getMover.getPos + Vector3.right;
+		return XcSingleton<EntityMgr>.Instance.AddMonsterEntity(data, pos, Quaternion.identity);
+	}
+
+	/// <summary>The player one exp short of its next level, a small creature next to it to eat.</summary>
+	public static void FeedToNextLevel()
+	{
+		ExpData exp = XcSingleton<GameLogicMgr>.Instance.getPlayer.getUserData.expData;
+		exp.SetExp(exp.getMaxExp - 1);
+		AddMonster(1001, 0.5f);
 	}
 }

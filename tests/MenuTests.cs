@@ -34,8 +34,7 @@ public class MenuTests
 		GameSession.Do("click tutorialDlg/btnClose", "wait 0.1");
 		Assert.False(tutorial.gameObject.activeSelf);
 
-		GameSession.Restart();
-		EngineHost.Run(4.5f);
+		GameSession.ToMainMenu(true);
 		Assert.False(Main.tutorialDlg.gameObject.activeSelf);
 		GameSession.Do("click btnTutorial", "wait 0.1");
 		Assert.True(Main.tutorialDlg.gameObject.activeSelf);
@@ -52,8 +51,7 @@ public class MenuTests
 		Assert.Equal(0f, XcSingleton<SoundMgr>.Instance.getBgmVolume);
 		Assert.Equal(0f, XcSingleton<SoundMgr>.Instance.getEffectSoundVolume);
 
-		GameSession.Restart();
-		EngineHost.Run(4.5f);
+		GameSession.ToMainMenu(true);
 		Assert.False(Main.toggleSound.isOn);
 		GameSession.Do("click btnStart", "wait 2", "click btnPause", "wait 0.2");
 		UIPauseDlg pause = MonoSingletonBase<GameBaseSystem>.Instance.playDlg.pauseDlg;
@@ -77,8 +75,7 @@ public class MenuTests
 		Assert.Equal(710L, Data.getGold);
 		Assert.False(Main.btnCoupon.gameObject.activeSelf);
 
-		GameSession.Restart();
-		EngineHost.Run(4.5f);
+		GameSession.ToMainMenu(true);
 		Assert.Equal(710L, Data.getGold);
 		Assert.False(Main.btnCoupon.gameObject.activeSelf);
 	}
@@ -142,8 +139,7 @@ public class MenuTests
 		Assert.Equal(30L, Data.getGold);
 		Assert.False(Main.btnUnityAd.gameObject.activeSelf);
 
-		GameSession.Restart();
-		EngineHost.Run(4.5f);
+		GameSession.ToMainMenu(true);
 		Assert.Equal(30L, Data.getGold);
 	}
 
@@ -161,8 +157,7 @@ public class MenuTests
 		GameSession.Do("click btnGiveGold_playcount", "wait 0.1");
 		Assert.False(Main.btnGiveGold_playcount.gameObject.activeSelf);
 
-		GameSession.Restart();
-		EngineHost.Run(4.5f);
+		GameSession.ToMainMenu(true);
 		Assert.Equal(GameDefine.giveGold, Data.getGold);
 		Assert.Equal(0, Data.getPlayCount);
 		BackToMenuUntil(Main.btnReview);
@@ -170,8 +165,7 @@ public class MenuTests
 		Assert.Contains("[url] " + XcSingleton<GameInfoMgr>.Instance.GetReviewURL(), GameSession.Lines);
 		Assert.False(Main.btnReview.gameObject.activeSelf);
 
-		GameSession.Restart();
-		EngineHost.Run(4.5f);
+		GameSession.ToMainMenu(true);
 		for (int i = 0; i < 30; ++i)
 		{
 			BackToMenu();

@@ -7,30 +7,6 @@ using Xunit;
 /// </summary>
 public class PlayTests
 {
-	/// <summary>The main menu's start button, then the 0.8 s into play.</summary>
-	internal static UserEntity StartPlay()
-	{
-		GameSession.ToMainMenu();
-		GameSession.Do("click btnStart", "wait 1");
-		return XcSingleton<GameLogicMgr>.Instance.getPlayer;
-	}
-
-	/// <summary>Play with the stage's spawning held, so only what a test places is near the player.</summary>
-	internal static UserEntity StartQuietPlay()
-	{
-		UserEntity player = StartPlay();
-		MonoSingletonBase<SpawnManager>.Instance.SetPause(true);
-		return player;
-	}
-
-	internal static MonsterEntity AddMonster(int _tableIndex, float _size, Vector3 _pos)
-	{
-		MonsterData data = new MonsterData();
-		data.tableIndex = _tableIndex;
-		data.size = _size;
-		return XcSingleton<EntityMgr>.Instance.AddMonsterEntity(data, _pos, Quaternion.identity);
-	}
-
 	// Job 7: start from the menu enters play after 0.8 s on the selected character's stage, player at the spawn point.
 	[Fact]
 	public void StartEntersPlayOnSelectedStage()
@@ -54,11 +30,11 @@ public class PlayTests
 	}
 
 	// Job 8: touch and drag run the player toward the drag at a speed set by its length, release stops it after
-	// 0.15 s, the key-reverse buff turns the way round; a tiny drag does not move it.
+	// 0.15 s; a tiny drag does not move it. (The key-reverse buff's turn: BuffRuleTests.)
 	[Fact]
 	public void DragRunsPlayerReleaseStops()
 	{
-		UserEntity player = StartQuietPlay();
+		UserEntity player = GameSession.StartPlay(true);
 		UIJoystick joystick = MonoSingletonBase<UIPlayDlg>.Instance.joystickDlg;
 
 		GameSession.Do("touch 100 100", "wait 0.1", "drag 100.5 100", "wait 0.5");
@@ -82,17 +58,13 @@ public class PlayTests
 		GameSession.Do("wait 0.5");
 		Assert.Equal(eENTITY_FSM.IDLE, player.getFsmMgr.getCurState);
 		Assert.Equal(x, player.getMover.getPos.x, 1);
-
-		player.getBuffMgr.AddBuff(new Buff_KeyReverce(player, 10f));
-		GameSession.Do("touch 100 100", "wait 0.1", "drag 110 100", "wait 1");
-		Assert.InRange(player.getMover.getPos.x, x - 5.5f, x - 4f);
 	}
 
 	// Job 9: the spawn points near the player fill after their appear time, far ones stay empty; a creature too far away is removed.
 	[Fact]
 	public void NearSpawnPointsFillFarCreatureRemoved()
 	{
-		UserEntity player = StartPlay();
+		UserEntity player = GameSession.StartPlay();
 		List<SpawnData> points = MonoSingletonBase<SpawnManager>.Instance.stageSpawn.getSpawnRecord.spawnList;
 		GameSession.Do("wait 0.5");
 		Assert.All(points, p => Assert.True(null == p.spawnEntity));
@@ -109,7 +81,7 @@ public class PlayTests
 			}
 		}
 
-		MonsterEntity stray = AddMonster(1001, 0.7f, new Vector3(0, 0, 30));
+		MonsterEntity stray = GameSession.AddMonster(1001, 0.7f, new Vector3(0, 0, 30));
 		GameSession.Do("wait 0.1");
 		Assert.False(EntityBase.IsLife(stray));
 		Assert.DoesNotContain(stray, XcSingleton<EntityMgr>.Instance.getMonsterList.Values);
@@ -119,8 +91,8 @@ public class PlayTests
 	[Fact]
 	public void PlayerEatsSmallerCreature()
 	{
-		UserEntity player = StartQuietPlay();
-		MonsterEntity mob = AddMonster(1001, 0.5f, new Vector3(1, 0, 0));
+		UserEntity player = GameSession.StartPlay(true);
+		MonsterEntity mob = GameSession.AddMonster(1001, 0.5f);
 		GameSession.Do("wait 2");
 
 		Assert.False(EntityBase.IsLife(mob));
@@ -134,9 +106,8 @@ public class PlayTests
 	[Fact]
 	public void LevelTimerDropsLevelAtEnd()
 	{
-		UserEntity player = StartQuietPlay();
-		player.getUserData.expData.SetExp(player.getUserData.expData.getMaxExp - 1);
-		AddMonster(1001, 0.5f, new Vector3(1, 0, 0));
+		UserEntity player = GameSession.StartPlay(true);
+		GameSession.FeedToNextLevel();
 		GameSession.Do("wait 3");
 		Assert.Equal(2, player.getUserData.expData.getlevel);
 
@@ -156,8 +127,8 @@ public class PlayTests
 	[Fact]
 	public void BiggerCreatureEatsPlayer()
 	{
-		UserEntity player = StartQuietPlay();
-		AddMonster(1001, 2f, new Vector3(1.5f, 0, 0));
+		UserEntity player = GameSession.StartPlay(true);
+		GameSession.AddMonster(1001, 2f, new Vector3(1.5f, 0, 0));
 		GameSession.Do("wait 3");
 
 		Assert.False(EntityBase.IsLife(player));

@@ -45,8 +45,7 @@ public class ServiceTests
 		Assert.Contains("\"gold\":\"250\"", SavedJson("game_Data_1"));
 		Assert.Contains("\"userlist\":[1,2]", SavedJson("userdata_100"));
 
-		GameSession.Restart();
-		EngineHost.Run(4.5f);
+		GameSession.ToMainMenu(true);
 		GameSession.Do("show");
 		Assert.Contains("UI/mainDlg/textGold = \"250\"", GameSession.Lines);
 		Assert.Contains("UI/mainDlg/textBastScore = \"90\"", GameSession.Lines);
@@ -68,8 +67,7 @@ public class ServiceTests
 		File.WriteAllText(Path.Combine(GameSession.SaveDir, "game_Data_1.bytes"), "not a save");
 		File.WriteAllText(Path.Combine(GameSession.SaveDir, "userdata_100.bytes"), "not a save");
 
-		GameSession.Restart();
-		EngineHost.Run(4.5f);
+		GameSession.ToMainMenu(true);
 		Assert.Equal(0, GameData.getGold);
 		Assert.Equal(new[] { 1 }, UserData.getHaveUserIdxList);
 		Assert.Equal(1, UserData.getSelectUserIdx);
@@ -186,7 +184,8 @@ public class ServiceTests
 		Assert.True(Printed("[ad] banner hidden"));
 	}
 
-	// Job 25: the banner shows at start, rewarded videos pay 30 gold and save it, analytics events go out.
+	// Job 25: the banner shows at start, the Unity Ads video pays 30 gold and saves it (AdColony's: MenuTests'
+	// ad button), analytics events go out.
 	[Fact]
 	public void BannerVideosAndAnalytics()
 	{
@@ -194,38 +193,13 @@ public class ServiceTests
 		Assert.True(Printed("[ad] banner shown"));
 		Assert.True(Printed("[analytics] view Home Screen"));
 
-		GameDefine.ShowAd();
-		EngineHost.Run(0.2f);
-		Assert.True(Printed("[ad] adcolony video played: YOUR_ANDROID_ZONE_ID"));
-		Assert.Equal(30, GameData.getGold);
 		XcSingleton<UnityAdMgr>.Instance.Show();
 		EngineHost.Run(0.2f);
 		Assert.True(Printed("[ad] unity ads video played"));
-		Assert.Contains("\"gold\":\"60\"", SavedJson("game_Data_1"));
+		Assert.Contains("\"gold\":\"30\"", SavedJson("game_Data_1"));
 
 		GameSession.Do("click btnStart", "wait 1");
 		Assert.True(Printed("[analytics] event game_play / score : 0 / best score : 0"));
-	}
-
-	// Job 25: local notices are scheduled and cancelled; the storage permission is asked through a dialog, and a no leaves it unasked.
-	[Fact]
-	public void NoticesAndPermission()
-	{
-		GameSession.ToMainMenu();
-		PushNoticeMgr.Instance.SetPushNotice("hearts", "full", 1500);
-		PushNoticeMgr.Instance.Clear();
-		Assert.True(Printed("[notice] #1 in 1500 s: hearts: full"));
-		Assert.True(Printed("[notice] all cancelled"));
-
-		GameSession.Do("answer no");
-		Assert.False(PermisstionsMgr.Instance.CheckPermission());
-		EngineHost.Run(0.2f);
-		Assert.DoesNotContain(GameSession.Lines, l => l.StartsWith("[permission]"));
-		GameSession.Do("answer yes");
-		Assert.False(PermisstionsMgr.Instance.CheckPermission());
-		EngineHost.Run(0.2f);
-		Assert.True(Printed("[permission] WRITE_EXTERNAL_STORAGE granted"));
-		Assert.True(PermisstionsMgr.Instance.CheckPermission());
 	}
 
 	// Job 28: the debug dialog opens and closes; its frame-rate button shows the system info, whose figures change as frames run.

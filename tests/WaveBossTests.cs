@@ -11,23 +11,6 @@ public class WaveBossTests
 {
 	static GameLogicMgr Logic { get { return XcSingleton<GameLogicMgr>.Instance; } }
 
-	/// <summary>The main menu's start button, then the 0.8 s into play.</summary>
-	static UserEntity StartPlay()
-	{
-		GameSession.ToMainMenu();
-		GameSession.Do("click btnStart", "wait 1");
-		return Logic.getPlayer;
-	}
-
-	/// <summary>A creature placed next to the player, as a spawn point places one.</summary>
-	static MonsterEntity AddNearPlayer(int _tableIndex, float _size)
-	{
-		MonsterData data = new MonsterData();
-		data.tableIndex = _tableIndex;
-		data.size = _size;
-		return XcSingleton<EntityMgr>.Instance.AddMonsterEntity(data, Logic.getPlayer.getMover.getPos + Vector3.right, Quaternion.identity);
-	}
-
 	/// <summary>The engine logs a script's exception and goes on; none may have come.</summary>
 	static void NoErrors()
 	{
@@ -46,18 +29,15 @@ public class WaveBossTests
 	[Fact]
 	public void NewMapWaveChangesTerrainThenPlayGoesOn()
 	{
-		UserEntity player = StartPlay();
-		MonoSingletonBase<SpawnManager>.Instance.SetPause(true);
+		UserEntity player = GameSession.StartPlay(true);
 		GameBaseMgr.Instance.CreateNpc(7001);
-		player.getUserData.expData.SetExp(4);
-		AddNearPlayer(1001, 0.7f);
+		GameSession.FeedToNextLevel();
 		GameSession.Do("wait 2.5");
 		Assert.Equal(2, player.getUserData.expData.getlevel);
 		Assert.Equal(eLOGIC_STATE.play, Logic.getLogicMgr.getCurState);
 		Assert.Equal(0f, Logic.getWaveIdx);
 
-		player.getUserData.expData.SetExp(4);
-		AddNearPlayer(1001, 0.7f);
+		GameSession.FeedToNextLevel();
 		WaitFor(delegate { return eLOGIC_STATE.wave == Logic.getLogicMgr.getCurState; }, 3f);
 		GameSession.Do("wait 0.5");
 		Assert.Equal(3, player.getUserData.expData.getlevel);
@@ -84,7 +64,7 @@ public class WaveBossTests
 	[Fact]
 	public void WaveOnBossMapHandsOnToBossState()
 	{
-		StartPlay();
+		GameSession.StartPlay();
 		XcSingleton<GameSystemMgr>.Instance.SetBossPortal();
 		WaitFor(delegate { return "Stage_100" == EngineHost.CurrentScene && null != Logic.getPlayer; }, 2f);
 		UserEntity player = Logic.getPlayer;
@@ -104,7 +84,7 @@ public class WaveBossTests
 	[Fact]
 	public void BossSpawnsSummonsAndIsEatenAndSaved()
 	{
-		StartPlay();
+		GameSession.StartPlay();
 		XcSingleton<GameSystemMgr>.Instance.SetBossPortal();
 		WaitFor(delegate { return null != Logic.getBossEntity; }, 4f);
 		GameSession.Do("wait 0.1");
@@ -131,7 +111,7 @@ public class WaveBossTests
 			if (m != boss)
 				others.Add(m);
 		}
-		AddNearPlayer(4002, 0.65f);
+		GameSession.AddMonster(4002, 0.65f);
 		WaitFor(delegate { return player.getBuffMgr.isBuffSizeing && player.getModel.getSize > boss.getModel.getSize; }, 4f);
 		long score = XcSingleton<GameInfoMgr>.Instance.gameData.getScore;
 		WaitFor(delegate
@@ -148,8 +128,7 @@ public class WaveBossTests
 		Assert.All(others, delegate(MonsterEntity m) { Assert.True(!EntityBase.IsLife(m) || m.IsCurState(eENTITY_FSM.DEATH)); });
 		NoErrors();
 
-		GameSession.Restart();
-		GameSession.Do("wait 4.5");
+		GameSession.ToMainMenu(true);
 		Assert.Equal(new int[] { 2001 }, XcSingleton<GameInfoMgr>.Instance.gameData.bossList.ConvertAll(delegate(ObscuredInt b) { return (int)b; }));
 	}
 
@@ -157,12 +136,11 @@ public class WaveBossTests
 	[Fact]
 	public void PortalsMoveTheRun()
 	{
-		UserEntity player = StartPlay();
-		MonoSingletonBase<SpawnManager>.Instance.SetPause(true);
+		UserEntity player = GameSession.StartPlay(true);
 		GameBaseMgr.Instance.CreateNpc(7001);
 		player.getUserData.expData.SetExp(5);
 		GameSession.Do("wait 1");
-		AddNearPlayer(6001, 3.5f);
+		GameSession.AddMonster(6001, 3.5f);
 		bool bgmStopped = false;
 		WaitFor(delegate
 		{
@@ -177,8 +155,8 @@ public class WaveBossTests
 		Assert.Equal(2, player.getUserData.expData.getlevel);
 		Assert.Single(player.getObjList);
 
-		MonoSingletonBase<SpawnManager>.Instance.SetPause(true);
-		AddNearPlayer(6002, 3.5f);
+		GameSession.HoldSpawning();
+		GameSession.AddMonster(6002, 3.5f);
 		WaitFor(delegate { return "Stage_100" == EngineHost.CurrentScene; }, 5f);
 		GameSession.Do("wait 0.7");
 		Assert.True(Logic.getMapRecord.boss);
@@ -187,34 +165,36 @@ public class WaveBossTests
 		NoErrors();
 	}
 
-	// Job 16: each trap kind that reaches the player gives its debuff for its time and is gone.
+	// Job 16: each trap kind that reaches the player gives its debuff for its time and is gone; the smog fades in
+	// full and goes by itself.
 	[Fact]
 	public void TrapsGiveTheirDebuffs()
 	{
-		UserEntity player = StartPlay();
-		MonoSingletonBase<SpawnManager>.Instance.SetPause(true);
+		UserEntity player = GameSession.StartPlay(true);
 		Image smog = MonoSingletonBase<UIPlayDlg>.Instance.imgSmog;
 
-		AddNearPlayer(5001, 1f);
+		GameSession.AddMonster(5001, 1f);
 		WaitFor(delegate { return 0f != player.getMover.getMover.getAddMoveSpeed; }, 2f);
 		Assert.InRange(player.getMover.getMover.getAddMoveSpeed, -player.getRecord.moveSpeed, player.getRecord.moveSpeed);
 		Assert.Empty(XcSingleton<EntityMgr>.Instance.getMonsterList);
 		GameSession.Do("wait 4");
 		Assert.Equal(0f, player.getMover.getMover.getAddMoveSpeed);
 
-		AddNearPlayer(5002, 1f);
+		GameSession.AddMonster(5002, 1f);
 		WaitFor(delegate { return smog.gameObject.activeSelf; }, 2f);
 		Assert.True(smog.gameObject.activeSelf);
-		GameSession.Do("wait 5");
+		GameSession.Do("wait 0.7");
+		Assert.Equal(1f, smog.color.a, 2);
+		GameSession.Do("wait 4.3");
 		Assert.False(smog.gameObject.activeSelf);
 
-		AddNearPlayer(5003, 1f);
+		GameSession.AddMonster(5003, 1f);
 		WaitFor(delegate { return player.IsCurState(eENTITY_FSM.STUN); }, 2f);
 		Assert.True(player.IsCurState(eENTITY_FSM.STUN));
 		GameSession.Do("wait 2.1");
 		Assert.True(player.IsCurState(eENTITY_FSM.IDLE));
 
-		AddNearPlayer(5004, 1f);
+		GameSession.AddMonster(5004, 1f);
 		WaitFor(delegate { return Logic.isKeyInverse; }, 2f);
 		Assert.True(Logic.isKeyInverse);
 		GameSession.Do("wait 4.1");
@@ -237,8 +217,8 @@ public class WaveBossTests
 
 		XcSingleton<GameInfoMgr>.Instance.gameData.AddBoss(2001);
 		XcSingleton<GameInfoMgr>.Instance.gameData.SaveFile();
-		GameSession.Restart();
-		GameSession.Do("wait 4.5", "click btnBoss", "wait 0.5");
+		GameSession.ToMainMenu(true);
+		GameSession.Do("click btnBoss", "wait 0.5");
 		Assert.Equal("BossScene", EngineHost.CurrentScene);
 		MonsterEntity boss = Assert.Single(XcSingleton<EntityMgr>.Instance.getMonsterList.Values);
 		Assert.Equal(2001, boss.getRecord.index);
@@ -257,8 +237,7 @@ public class WaveBossTests
 		Assert.Equal("Stage_1", EngineHost.CurrentScene);
 		Assert.False(MonoSingletonBase<GameBaseSystem>.Instance.mainDlg.bossTweenScale.enabled);
 		NoErrors();
-		GameSession.Restart();
-		GameSession.Do("wait 4.5");
+		GameSession.ToMainMenu(true);
 		Assert.False(MonoSingletonBase<GameBaseSystem>.Instance.mainDlg.bossTweenScale.enabled);
 	}
 }
