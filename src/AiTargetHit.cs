@@ -22,21 +22,43 @@ public class AiTargetHit : AiBase
         m_targetList.Add(_type);
     }
 
+    /// <summary>
+    /// The nearest accepted candidate in reach becomes the attack target and the entity goes to its
+    /// attack state.
+    /// </summary>
+    public override void Update()
+    {
+        if (!EntityBase.IsLife(getEntity) || isChangePending)
+            return;
+
+        EntityBase target = FindTarget();
+        if (null == target)
+            return;
+
+        getEntity.getEntityAttack.SetTargetEntity(target);
+        getEntity.SetState(getAttackState, null);
+    }
+
     protected virtual bool IsTarget(EntityBase _target)
     {
         return true;
+    }
+
+    protected virtual eENTITY_FSM getAttackState
+    {
+        get { return eENTITY_FSM.READY_HIT; }
     }
 
     /// <summary>
     /// A state change already queued this frame (for example a BE_HIT from a bite) is never
     /// replaced by a new attack.
     /// </summary>
-    protected bool isChangePending
+    private bool isChangePending
     {
         get { return getEntity.getFsmMgr.getNextState != getEntity.getFsmMgr.getCurState; }
     }
 
-    protected EntityBase FindTarget()
+    private EntityBase FindTarget()
     {
         EntityBase target = null;
         float minDist = float.MaxValue;

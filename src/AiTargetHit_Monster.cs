@@ -14,20 +14,9 @@ public class AiTargetHit_Monster : AiTargetHit
         m_monsterEntity = _entity;
     }
 
-    public override void Update()
+    protected override eENTITY_FSM getAttackState
     {
-        if (!EntityBase.IsLife(getEntity) || isChangePending)
-            return;
-
-        EntityBase target = FindTarget();
-        if (null == target)
-            return;
-
-        getEntity.getEntityAttack.SetTargetEntity(target);
-        if (m_monsterEntity.getMonsterRecord.mob_cat == eMOB_CAT.trap)
-            getEntity.SetState(eENTITY_FSM.TRAP, null);
-        else
-            getEntity.SetState(eENTITY_FSM.READY_HIT, null);
+        get { return m_monsterEntity.getMonsterRecord.mob_cat == eMOB_CAT.trap ? eENTITY_FSM.TRAP : eENTITY_FSM.READY_HIT; }
     }
 
     protected override bool IsTarget(EntityBase _target)

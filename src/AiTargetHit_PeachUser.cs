@@ -10,19 +10,6 @@ public class AiTargetHit_PeachUser : AiTargetHit
     {
     }
 
-    public override void Update()
-    {
-        if (!EntityBase.IsLife(getEntity) || isChangePending)
-            return;
-
-        EntityBase target = FindTarget();
-        if (null == target)
-            return;
-
-        getEntity.getEntityAttack.SetTargetEntity(target);
-        getEntity.SetState(eENTITY_FSM.READY_HIT, null);
-    }
-
     protected override bool IsTarget(EntityBase _target)
     {
         MonsterEntity monster = _target as MonsterEntity;
