@@ -3,7 +3,7 @@ using Xunit;
 
 /// <summary>
 /// The entity rules the play jobs rest on: who eats whom, what each kind of creature gives, level up,
-/// the bite's hit timing and the level timer.
+/// the bite's hit timing, the level timer and a boss summon's end.
 /// </summary>
 public class EntityRuleTests
 {
@@ -133,5 +133,21 @@ public class EntityRuleTests
 		Assert.Equal(amount, XcSingleton<GameLogicMgr>.Instance.level_amount, 2);
 		GameSession.Do("wait 2");
 		Assert.True(amount + 0.02f < XcSingleton<GameLogicMgr>.Instance.level_amount);
+	}
+
+	// A boss's summon dies when its 25 s are up, sinks into the ground and is gone, so the boss, which summons only
+	// while 15 creatures or fewer are about, can summon again.
+	[Fact]
+	public void BossSummonDiesInTimeAndSinksAway()
+	{
+		GameSession.StartPlay();
+		MonsterEntity summon = GameSession.AddMonster(1001, 0.5f, new Vector3(5f, 0, 5f));
+		summon.isBossSpawn = true;
+		summon.spawnTime = 25f;
+		GameSession.Do("wait 1.5");
+		Assert.Equal(eENTITY_FSM.DEATH, summon.getFsmMgr.getCurState);
+		GameSession.Do("wait 5");
+		Assert.False(EntityBase.IsLife(summon));
+		Assert.DoesNotContain(summon, XcSingleton<EntityMgr>.Instance.getMonsterList.Values);
 	}
 }

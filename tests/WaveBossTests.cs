@@ -79,8 +79,9 @@ public class WaveBossTests
 		NoErrors();
 	}
 
-	// Job 14: on the boss map the boss spawns, the camera pans to it and back, it summons minions; eaten, it adds its
-	// score, is recorded and saved at once, and the other creatures die.
+	// Job 14: on the boss map the boss spawns, the camera pans to it and back, it summons minions and in play the grow
+	// item; grown by it the player eats the boss, which adds its score, is recorded and saved at once, and the other
+	// creatures die.
 	[Fact]
 	public void BossSpawnsSummonsAndIsEatenAndSaved()
 	{
@@ -104,23 +105,40 @@ public class WaveBossTests
 		Assert.Equal(eLOGIC_STATE.play, Logic.getLogicMgr.getCurState);
 		Assert.Equal(-10f, Camera.main.transform.position.z - player.getMover.getPos.z, 1);
 
-		// the grow item makes the player bigger than the boss; next to it, the player eats it
+		// the boss's summons in play bring the grow item (the player kept in a far corner meanwhile); eaten, it makes
+		// the player bigger than the boss
+		MonsterEntity grow = null;
+		WaitFor(delegate
+		{
+			player.getMover.SetPos(new Vector3(-18f, 0f, -18f));
+			foreach (MonsterEntity m in XcSingleton<EntityMgr>.Instance.getMonsterList.Values)
+			{
+				if (m.isBossSpawn && 4002 == m.getRecord.index && m.IsCurState(eENTITY_FSM.RUN))
+					grow = m;
+			}
+			return null != grow;
+		}, 60f);
+		Assert.NotNull(grow);
+		WaitFor(delegate
+		{
+			if (EntityBase.IsLife(grow) && grow != player.getEntityAttack.getTargetEntity)
+				player.getMover.SetPos(grow.getMover.getPos);
+			return player.getBuffMgr.isBuffSizeing && player.getModel.getSize > boss.getModel.getSize;
+		}, 4f);
 		List<MonsterEntity> others = new List<MonsterEntity>();
 		foreach (MonsterEntity m in XcSingleton<EntityMgr>.Instance.getMonsterList.Values)
 		{
-			if (m != boss)
+			if (m != boss && EntityBase.IsLife(m))
 				others.Add(m);
 		}
-		GameSession.AddMonster(4002, 0.65f);
-		WaitFor(delegate { return player.getBuffMgr.isBuffSizeing && player.getModel.getSize > boss.getModel.getSize; }, 4f);
 		long score = XcSingleton<GameInfoMgr>.Instance.gameData.getScore;
 		WaitFor(delegate
 		{
 			// between bites the player is put on the boss again, so the boss is the nearest bite
-			if (player.IsCurState(eENTITY_FSM.IDLE) || player.IsCurState(eENTITY_FSM.RUN))
+			if (boss != player.getEntityAttack.getTargetEntity)
 				player.getMover.SetPos(boss.getMover.getPos);
 			return 0 < XcSingleton<GameInfoMgr>.Instance.gameData.bossList.Count;
-		}, 6f);
+		}, 9f);
 		GameSession.Do("wait 1");
 		// the boss's 1000, and 10 for each minion eaten on the way
 		Assert.InRange(XcSingleton<GameInfoMgr>.Instance.gameData.getScore - score, 1000L, 1200L);

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): a capsule mover (radius 0.5, height 2) on flat ground at y = 0; Move shifts the transform and keeps it above the ground.
+// Stand-in for the Unity engine (UnityEngine): a capsule mover (radius 0.5, height 2) on flat ground at y = 0; Move shifts the transform and keeps it above the ground, or at its depth when it was set below it.
 namespace UnityEngine
 {
 	public class CharacterController : Collider
@@ -9,7 +9,7 @@ namespace UnityEngine
 		{
 			Vector3 pos = transform.position + motion;
 			if (pos.y < 0f)
-				pos.y = 0f;
+				pos.y = Mathf.Min(0f, transform.position.y);
 			transform.position = pos;
 		}
 	}
