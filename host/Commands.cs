@@ -29,11 +29,12 @@ public static class Commands
 		case "key/1": if ("escape" == a[1]) { EngineHost.PressKey(KeyCode.Escape); return true; } break;
 		case "touch/2": case "drag/2": EngineHost.SetMouse(s_mouse = new Vector3(float.Parse(a[1], Inv), float.Parse(a[2], Inv), 0f), true); return true;
 		case "release/0": EngineHost.SetMouse(s_mouse, false); return true;
+		case "background/0": case "foreground/0": EngineHost.SetAppPaused("background" == a[0]); return true;
 		case "answer/1": AndroidDialog.NextAnswer = "yes" == a[1] ? AndroidDialogResult.YES : AndroidDialogResult.NO; return true;
 		case "show/0": Show(); return true;
 		case "quit/0": return false;
 		}
-		EngineHost.Output("? " + _line + "  (wait S, click NAME, toggle NAME on|off, type NAME TEXT, key escape, touch X Y, drag X Y, release, answer yes|no, show, quit)");
+		EngineHost.Output("? " + _line + "  (wait S, click NAME, toggle NAME on|off, type NAME TEXT, key escape, touch X Y, drag X Y, release, background, foreground, answer yes|no, show, quit)");
 		return true;
 	}
 

@@ -19,8 +19,8 @@ public class DialogTests
 		GameSession.Do("touch 600 300", "wait 0.1", "drag " + (600 + _dx) + " 300", "wait 0.1", "release", "wait 0.5");
 	}
 
-	// Job 17: the pause button and Escape pause play, replay and Escape resume it, the no-ads button asks
-	// the store (not paid), menu goes back to the main menu.
+	// Job 17: the pause button, Escape and the app going to the background pause play, replay and Escape resume
+	// it, the no-ads button asks the store (not paid), menu goes back to the main menu.
 	[Fact]
 	public void PauseDialogStopsAndResumesPlay()
 	{
@@ -38,6 +38,11 @@ public class DialogTests
 		Assert.True(Play.pauseDlg.isOpenDlg);
 		GameSession.Do("key escape", "wait 0.1");
 		Assert.False(Play.pauseDlg.isOpenDlg);
+		GameSession.Do("background", "wait 0.1");
+		Assert.True(Play.pauseDlg.isOpenDlg);
+		Assert.True(XcSingleton<GameLogicMgr>.Instance.isPause);
+		GameSession.Do("foreground", "click btnReplay", "wait 0.1");
+		Assert.False(XcSingleton<GameLogicMgr>.Instance.isPause);
 		GameSession.Do("key escape", "wait 0.1", "click btnMenu", "wait 0.1");
 		Assert.Equal(GameSystemMgr.eSTATE.main, State);
 		Assert.True(MonoSingletonBase<GameBaseSystem>.Instance.mainDlg.isOpenDlg);
@@ -74,8 +79,8 @@ public class DialogTests
 		Assert.Equal(gold, Data.getGold);
 	}
 
-	// Job 18's rules: Next without enough gold does nothing; Menu counts the play, keeps the best score and
-	// sends it to the cloud, and with little gold goes to the main menu.
+	// Job 18's rules: Next without enough gold does nothing, nor does the app going to the background; Menu counts
+	// the play, keeps the best score and sends it to the cloud, and with little gold goes to the main menu.
 	[Fact]
 	public void NextWithoutGoldDoesNothingAndMenuKeepsBestScore()
 	{
@@ -83,8 +88,9 @@ public class DialogTests
 		Data.SetScore(Data.getScore + 40);
 		long score = Data.getScore;
 		Die();
-		GameSession.Do("click btnNext", "wait 0.5");
+		GameSession.Do("background", "click btnNext", "wait 0.5");
 		Assert.True(Play.resultDlg.isOpenDlg);
+		Assert.False(Play.pauseDlg.isOpenDlg);
 		Assert.Equal(GameSystemMgr.eSTATE.play, State);
 
 		GameSession.Do("click btnMenu", "wait 0.5");

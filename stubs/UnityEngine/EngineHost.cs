@@ -163,6 +163,23 @@ namespace UnityEngine
 			Input.s_nextKeys.Add(key);
 		}
 
+		// the app sent to the background (true) or back (false): each live behaviour gets OnApplicationPause
+		public static void SetAppPaused(bool paused)
+		{
+			List<MonoBehaviour> list = new List<MonoBehaviour>();
+			foreach (GameObject root in Roots())
+			{
+				Collect(root, list);
+			}
+			foreach (MonoBehaviour mb in list)
+			{
+				if (mb.m_on)
+				{
+					Send(mb, "OnApplicationPause", paused);
+				}
+			}
+		}
+
 		public static IEnumerable<GameObject> Roots()
 		{
 			List<GameObject> roots = new List<GameObject>();
