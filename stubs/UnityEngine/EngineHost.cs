@@ -64,11 +64,7 @@ namespace UnityEngine
 			Input.BeginFrame();
 
 			RefreshAll();
-			List<MonoBehaviour> list = new List<MonoBehaviour>();
-			foreach (GameObject root in Roots())
-			{
-				Collect(root, list);
-			}
+			List<MonoBehaviour> list = Behaviours();
 			foreach (MonoBehaviour mb in list)
 			{
 				if (mb.m_on && !mb.m_started)
@@ -166,12 +162,7 @@ namespace UnityEngine
 		// the app sent to the background (true) or back (false): each live behaviour gets OnApplicationPause
 		public static void SetAppPaused(bool paused)
 		{
-			List<MonoBehaviour> list = new List<MonoBehaviour>();
-			foreach (GameObject root in Roots())
-			{
-				Collect(root, list);
-			}
-			foreach (MonoBehaviour mb in list)
+			foreach (MonoBehaviour mb in Behaviours())
 			{
 				if (mb.m_on)
 				{
@@ -231,6 +222,17 @@ namespace UnityEngine
 		{
 			string line = null == e.StackTrace ? "" : " " + e.StackTrace.Split('\n')[0].Trim();
 			Output(string.Format("[error] {0}: {1}: {2}{3}", where, e.GetType().Name, e.Message, line));
+		}
+
+		// the behaviours on active objects, in hierarchy order
+		private static List<MonoBehaviour> Behaviours()
+		{
+			List<MonoBehaviour> list = new List<MonoBehaviour>();
+			foreach (GameObject root in Roots())
+			{
+				Collect(root, list);
+			}
+			return list;
 		}
 
 		private static void Collect(GameObject go, List<MonoBehaviour> list)
