@@ -134,7 +134,7 @@ public class WaveBossTests
 		long score = XcSingleton<GameInfoMgr>.Instance.gameData.getScore;
 		WaitFor(delegate
 		{
-			// between bites the player is put on the boss again, so the boss is the nearest bite
+			// while the boss is not its bite, the player is put on it, so the boss is the nearest bite
 			if (boss != player.getEntityAttack.getTargetEntity)
 				player.getMover.SetPos(boss.getMover.getPos);
 			return 0 < XcSingleton<GameInfoMgr>.Instance.gameData.bossList.Count;
