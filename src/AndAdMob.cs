@@ -54,7 +54,8 @@ public class AndAdMob : AdMobBase
 			AndroidAdMob.Client.LoadInterstitialAd();
 	}
 
-	void Start()
+	// Awake runs inside AddComponent, so the controller and unit ID are set before the manager calls Init.
+	void Awake()
 	{
 		// Init AdMob
 		AndroidAdMobController.Instance.Init( XcSingleton<GameInfoMgr>.Instance.GetBannerIdx() );

@@ -140,12 +140,12 @@ public class AndroidCloud_Native : CloudBase
 
 		if (result.IsSucceeded) {
 			message = "Games Saved successed";
+			CloudMgr.Instance.UpdateAction_Success();
 		} else {
 			message = "Games Save Failed";
+			CloudMgr.Instance.UpdateAction_Failed();
 		}
 
-		// Queue advances even when the save failed.
-		CloudMgr.Instance.UpdateAction_Success();
 		AndroidMessage.Create("Game Save Result", message  );
 	}
 
@@ -170,11 +170,11 @@ public class AndroidCloud_Native : CloudBase
 		if( true == res.IsSucceeded )
 		{
 			GameBaseMgr.Instance.OpenMainScene();
+			CloudMgr.Instance.UpdateAction_Success();
 		}else{
 			AndroidMessage.Create("Fail", "Available Game Saves Load failed");
+			CloudMgr.Instance.UpdateAction_Failed();
 		}
-
-		CloudMgr.Instance.UpdateAction_Success();
 
 	}
 
@@ -224,16 +224,17 @@ public class AndroidCloud_Native : CloudBase
 
 	void OnAchievementsLoaded( GooglePlayResult result )
 	{
-		// Queue advances before the result is checked, even on failure.
-		CloudMgr.Instance.UpdateAction_Success();
 		GooglePlayManager.ActionAchievementsLoaded -= OnAchievementsLoaded;
 		if( true == result.IsSucceeded )
 		{
 			foreach( GPAchievement ach in GooglePlayManager.Instance.Achievements ) 
 			{
 				if( true == CloudMgr.Instance.getAchievementList.ContainsKey ( ach.Id ) )
-					CloudMgr.Instance.getAchievementList[ ach.Id ].state = ( ach.State == GPAchievementState.STATE_REVEALED ? AchievementCloud.eSTATE.on : AchievementCloud.eSTATE.off );
+					CloudMgr.Instance.getAchievementList[ ach.Id ].state = ( ach.State == GPAchievementState.STATE_UNLOCKED ? AchievementCloud.eSTATE.on : AchievementCloud.eSTATE.off );
 			}
+			CloudMgr.Instance.UpdateAction_Success();
+		}else{
+			CloudMgr.Instance.UpdateAction_Failed();
 		}
 	}
 
@@ -289,8 +290,12 @@ public class AndroidCloud_Native : CloudBase
 
 	private void OnScoreSbumitted(GP_LeaderboardResult result) 
 	{
-		// Server score is set to the local best without checking the submit result.
-		XcSingleton<GameInfoMgr>.Instance.serverScore = XcSingleton<GameInfoMgr>.Instance.gameData.getBaseScore;
-		CloudMgr.Instance.UpdateAction_Success();
+		if( true == result.IsSucceeded )
+		{
+			XcSingleton<GameInfoMgr>.Instance.serverScore = XcSingleton<GameInfoMgr>.Instance.gameData.getBaseScore;
+			CloudMgr.Instance.UpdateAction_Success();
+		}else{
+			CloudMgr.Instance.UpdateAction_Failed();
+		}
 	}
 }

@@ -139,11 +139,9 @@ public class CloudMgr : MonoBehaviour
 	}
 	public void LoadData()
 	{
-		// The loading image opens even when not logged in; then nothing closes it here.
-		XcSingleton<UIMsgBoxMgr>.Instance.OpenLoadingImg();
-
 		if( true == m_cloudBase.IsLogin() )
 		{
+			XcSingleton<UIMsgBoxMgr>.Instance.OpenLoadingImg();
 			m_ActionList.Clear();
 			m_ActionList.Add( new Cloud_LoadData() );
 

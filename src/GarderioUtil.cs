@@ -69,6 +69,7 @@ public class GarderioUtil {
 
     public static bool ReadFile_path(string _filename, ReadDataDelegate _readData)
     {
+        FileStream fs = null;
         try
         {
             string path = _filename;
@@ -78,7 +79,7 @@ public class GarderioUtil {
                 return false;
             }
 
-            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.ReadWrite);
+            fs = new FileStream(path, FileMode.Open, FileAccess.ReadWrite);
 
             BinaryReader reader = new BinaryReader(fs);
             string s2 = reader.ReadString();
@@ -97,6 +98,8 @@ public class GarderioUtil {
         }
         catch
         {
+            if (null != fs)
+                fs.Close();
             return false;
         }
 
@@ -106,6 +109,7 @@ public class GarderioUtil {
 
     public static bool ReadFile(string _filename, ReadDataDelegate _readData)
     {
+        FileStream fs = null;
         try
         {
             string path = string.Format("{0}/{1}.bytes", Application.persistentDataPath, _filename);
@@ -115,7 +119,7 @@ public class GarderioUtil {
                 return false;
             }
 
-            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.ReadWrite);
+            fs = new FileStream(path, FileMode.Open, FileAccess.ReadWrite);
 
             BinaryReader reader = new BinaryReader(fs);
             string s2 = reader.ReadString();
@@ -134,6 +138,8 @@ public class GarderioUtil {
         }
         catch (Exception)
         {
+            if (null != fs)
+                fs.Close();
             return false;
         }
 

@@ -8,7 +8,7 @@ public class InfoManagement
     /// <summary>
     /// Flat key-value map of the save; values are stored as strings, except for lists.
     /// </summary>
-    protected Dictionary<string, object> m_jsondataList;
+    protected Dictionary<string, object> m_jsondataList = new Dictionary<string, object>();
 
     protected int m_version = 1;
     protected string m_fileName = string.Empty;

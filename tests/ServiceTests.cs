@@ -55,7 +55,8 @@ public class ServiceTests
 		Assert.Equal(2, UserData.getSelectUserIdx);
 	}
 
-	// Job 22: a save file that cannot be read starts fresh: no gold, the first character owned and selected.
+	// Job 22: a save file that cannot be read starts fresh: no gold, the first character owned and selected; its data can be
+	// given out as JSON, and the file is not held open.
 	[Fact]
 	public void UnreadableSaveStartsFresh()
 	{
@@ -71,6 +72,9 @@ public class ServiceTests
 		Assert.Equal(0, GameData.getGold);
 		Assert.Equal(new[] { 1 }, UserData.getHaveUserIdxList);
 		Assert.Equal(1, UserData.getSelectUserIdx);
+		Assert.Contains("\"version\":\"1\"", UserData.GetJsonData());
+		// the failed read let go of the file
+		File.Open(Path.Combine(GameSession.SaveDir, "userdata_100.bytes"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
 	}
 
 	// Job 22: hearts refill one each 300 s up to 5: a long absence fills them to 5, not past it; below 5 the next is 5 minutes off.
@@ -103,19 +107,25 @@ public class ServiceTests
 		Assert.True(0 <= score && score < first && first < fifth);
 		Assert.Equal(3, GameSession.Lines.FindAll(l => l.StartsWith("[cloud] ") && !l.Contains("connected")).Count);
 
-		// the same best score and the achievements already sent go out no more
+		// the same best score and the achievements already sent go out no more, also once loaded back from the server
+		CloudMgr.Instance.LoadAchievements();
+		EngineHost.Run(0.2f);
+		Assert.Equal(AchievementCloud.eSTATE.off, CloudMgr.Instance.getAchievementList["YOUR_ACHIEVEMENT_ID_2"].state);
 		GameSession.Lines.Clear();
 		CloudMgr.Instance.GameResult();
 		EngineHost.Run(0.5f);
 		Assert.DoesNotContain(GameSession.Lines, l => l.StartsWith("[cloud] "));
 	}
 
-	// Job 23: the rank and achievement buttons show the boards; logged out (a stage started directly), the rank button logs in first.
+	// Job 23: the rank and achievement buttons show the boards; logged out (a stage started directly), the rank button logs in first
+	// and loading the saved game does nothing (no loading image left over the screen).
 	[Fact]
 	public void RankAndAchievementButtonsShowBoardsOrLogIn()
 	{
 		GameSession.Start("Stage_1");
 		EngineHost.Run(0.5f);
+		CloudMgr.Instance.LoadData();
+		Assert.Null(XcSingleton<UIMsgBoxMgr>.Instance.loadingImg);
 		GameSession.Do("click btnRank_and", "wait 0.2");
 		Assert.True(Printed("[cloud] connected as local player"));
 		Assert.DoesNotContain(GameSession.Lines, l => l.StartsWith("[cloud] leaderboard shown"));
