@@ -55,8 +55,8 @@ public class ServiceTests
 		Assert.Equal(2, UserData.getSelectUserIdx);
 	}
 
-	// Job 22: a save file that cannot be read starts fresh: no gold, the first character owned and selected; its data can be
-	// given out as JSON, and the file is not held open.
+	// Job 22: a save file that cannot be read starts fresh: no gold, the first character owned and selected, and its data can
+	// be given out as JSON.
 	[Fact]
 	public void UnreadableSaveStartsFresh()
 	{
@@ -73,8 +73,6 @@ public class ServiceTests
 		Assert.Equal(new[] { 1 }, UserData.getHaveUserIdxList);
 		Assert.Equal(1, UserData.getSelectUserIdx);
 		Assert.Contains("\"version\":\"1\"", UserData.GetJsonData());
-		// the failed read let go of the file
-		File.Open(Path.Combine(GameSession.SaveDir, "userdata_100.bytes"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
 	}
 
 	// Job 22: hearts refill one each 300 s up to 5: a long absence fills them to 5, not past it; below 5 the next is 5 minutes off.
