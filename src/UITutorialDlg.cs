@@ -72,7 +72,7 @@ public class UITutorialDlg : MonoBehaviour
 	/// </summary>
 	private void OnClickClose()
 	{
-		SetImageShow( ++m_index );
+		SetImageShow( m_selectIndex = ++m_index );
 
 		if( m_index >= imageList.Length )
 		{
@@ -94,7 +94,7 @@ public class UITutorialDlg : MonoBehaviour
 		this.gameObject.SetActive( true );
 
 		// Every open starts again at the first image.
-		m_index = 0;
+		m_selectIndex = m_index = 0;
 		SetImageShow( 0 );
 
 		if( null != textVersion )
@@ -124,7 +124,7 @@ public class UITutorialDlg : MonoBehaviour
 			return;
 		}
 
-		curPage = m_selectIndex = _index;
+		curPage = m_selectIndex = m_index = _index;
 
 		SetImageShow( curPage );
 	}

@@ -41,6 +41,21 @@ public class MenuTests
 		Assert.True(Main.tutorialDlg.imageList[0].activeSelf);
 	}
 
+	// Job 2 with a page's arrows: close steps on from the page shown, and the arrows from the page close or a new
+	// open shows.
+	[Fact]
+	public void TutorialCloseAndArrowsStepFromThePageShown()
+	{
+		GameSession.ToMainMenu();
+		UITutorialDlg tutorial = Main.tutorialDlg;
+		GameSession.Do("click tutorialDlg/page1/btnRight", "click tutorialDlg/btnClose", "wait 0.1");
+		Assert.True(tutorial.imageList[2].activeSelf);
+		GameSession.Do("click tutorialDlg/btnClose", "click btnTutorial", "click tutorialDlg/page1/btnRight", "wait 0.1");
+		Assert.True(tutorial.imageList[1].activeSelf);
+		GameSession.Do("click tutorialDlg/page2/btnLeft", "click tutorialDlg/btnClose", "click tutorialDlg/page2/btnRight", "wait 0.1");
+		Assert.True(tutorial.imageList[2].activeSelf);
+	}
+
 	// Job 3: the sound toggle sets both volumes and stores them; the next start shows it off, in the
 	// menu and in the pause dialog.
 	[Fact]
