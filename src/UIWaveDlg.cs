@@ -8,13 +8,20 @@ public class UIWaveDlg : MonoBehaviour {
 
     protected void OnStartFinished()
     {
-        effect.SetActive(true);
+        if(null != effect)
+        {
+            effect.SetActive(true);
+        }
 
         EndAction();
     }
 
     protected void OnEndFinished()
     {
+        if(null != effect)
+        {
+            effect.SetActive(false);
+        }
     }
 
     public void Open()
@@ -24,6 +31,10 @@ public class UIWaveDlg : MonoBehaviour {
         {
             inEffect.gameObject.SetActive(true);
             inEffect.ResetPosition();
+        }
+        if(null != outEffect)
+        {
+            outEffect.gameObject.SetActive(false);
         }
     }
 
@@ -35,11 +46,6 @@ public class UIWaveDlg : MonoBehaviour {
         inEffect.gameObject.SetActive(false);
         outEffect.gameObject.SetActive(true);
         outEffect.ResetPosition();
-
-        if(null != effect)
-        {
-            effect.SetActive(false);
-        }
     }
 
     public void Close()

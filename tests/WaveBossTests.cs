@@ -79,6 +79,29 @@ public class WaveBossTests
 		NoErrors();
 	}
 
+	// The wave banner (UIWaveDlg, no scene holds it): each open fades it in, then hands on to the fade-out, also when
+	// it is opened again.
+	[Fact]
+	public void WaveBannerFadesInThenOutOnEachOpen()
+	{
+		GameSession.Start();
+		GameObject go = new GameObject("waveDlg");
+		go.SetActive(false);
+		UIWaveDlg wave = go.AddComponent<UIWaveDlg>();
+		wave.inEffect = new GameObject("inEffect").AddComponent<uTools.uTweenAlpha>();
+		wave.outEffect = new GameObject("outEffect").AddComponent<uTools.uTweenAlpha>();
+		wave.inEffect.transform.SetParent(go.transform, false);
+		wave.outEffect.transform.SetParent(go.transform, false);
+		for (int i = 0; i < 2; ++i)
+		{
+			wave.Open();
+			GameSession.Do("wait 1.5");
+			Assert.False(wave.inEffect.gameObject.activeSelf);
+			Assert.True(wave.outEffect.gameObject.activeSelf);
+			wave.Close();
+		}
+	}
+
 	// Job 14: on the boss map the boss spawns, the camera pans to it and back, it summons minions and in play the grow
 	// item; grown by it the player eats the boss, which adds its score, is recorded and saved at once, and the other
 	// creatures die.
