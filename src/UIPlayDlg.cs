@@ -182,7 +182,7 @@ public class UIPlayDlg : MonoSingletonBase<UIPlayDlg> {
             return;
         }
 
-        if (!pauseDlg.isOpenDlg)
+        if (pause && !pauseDlg.isOpenDlg)
         {
             pauseDlg.Open();
         }

@@ -19,8 +19,8 @@ public class DialogTests
 		GameSession.Do("touch 600 300", "wait 0.1", "drag " + (600 + _dx) + " 300", "wait 0.1", "release", "wait 0.5");
 	}
 
-	// Job 17: the pause button, Escape and the app going to the background pause play, replay and Escape resume
-	// it, the no-ads button asks the store (not paid), menu goes back to the main menu.
+	// Job 17: the pause button, Escape and the app going to the background pause play (coming back does not), replay
+	// and Escape resume it, the no-ads button asks the store (not paid), menu goes back to the main menu.
 	[Fact]
 	public void PauseDialogStopsAndResumesPlay()
 	{
@@ -38,10 +38,15 @@ public class DialogTests
 		Assert.True(Play.pauseDlg.isOpenDlg);
 		GameSession.Do("key escape", "wait 0.1");
 		Assert.False(Play.pauseDlg.isOpenDlg);
+		GameSession.Do("foreground", "wait 0.1");
+		Assert.False(Play.pauseDlg.isOpenDlg);
+		Assert.False(XcSingleton<GameLogicMgr>.Instance.isPause);
 		GameSession.Do("background", "wait 0.1");
 		Assert.True(Play.pauseDlg.isOpenDlg);
 		Assert.True(XcSingleton<GameLogicMgr>.Instance.isPause);
-		GameSession.Do("foreground", "click btnReplay", "wait 0.1");
+		GameSession.Do("foreground", "wait 0.1");
+		Assert.True(Play.pauseDlg.isOpenDlg);
+		GameSession.Do("click btnReplay", "wait 0.1");
 		Assert.False(XcSingleton<GameLogicMgr>.Instance.isPause);
 		GameSession.Do("key escape", "wait 0.1", "click btnMenu", "wait 0.1");
 		Assert.Equal(GameSystemMgr.eSTATE.main, State);
