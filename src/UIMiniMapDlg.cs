@@ -143,13 +143,13 @@ public class UIMiniMapDlg : UIDlgActiveBase {
 
 		if(Vector3.Distance(XcSingleton<GameLogicMgr>.Instance.getBossEntity.getMover.getPos,XcSingleton<GameLogicMgr>.Instance.getPlayer.getMover.getPos) < (XcSingleton<GameLogicMgr>.Instance.getPlayer.getModel.getSize *5f))
 		{
-			if(imgPlayer.activeSelf)
+			if(null != imgPlayer && imgPlayer.activeSelf)
 			{
 				imgPlayer.SetActive(false);
 			}
 			return;
 		}
-		else if(false == imgPlayer.activeSelf)
+		else if(null != imgPlayer && false == imgPlayer.activeSelf)
 		{
 			imgPlayer.SetActive(true);
 		}

@@ -65,6 +65,11 @@ public class UIResultDlg : UIDlgActiveBase
         
         
 
+        if (null != btnUnityAds)
+        {
+            btnUnityAds.gameObject.SetActive(true);
+        }
+
         GameInfoMgr.Instance.getReStartCount++;
 
         if (5 < GameInfoMgr.Instance.getReStartCount)

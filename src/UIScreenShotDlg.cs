@@ -32,6 +32,10 @@ public class UIScreenShotDlg : MonoBehaviour {
         {
             Destroy(tex);
         }
+        if(null != texture.sprite)
+        {
+            Destroy(texture.sprite);
+        }
 
         StartCoroutine(
             PostScreenshot()
