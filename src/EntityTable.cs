@@ -46,9 +46,7 @@ public class EntityRecord
 		strPath = br.ReadString ();
 		moveSpeed = br.ReadSingle ();
 		lookDistance = br.ReadSingle ();
-		// The stored attack distance is scaled up by 1.5 on binary load only. A stored 2.0 loads
-		// as 3.0, while spreadsheet rows keep the raw value.
-		attackDistance = br.ReadSingle () * 1.5f;
+		attackDistance = br.ReadSingle ();
 
 		iconImg = br.ReadString ();
 	}

@@ -74,7 +74,7 @@ public class LevelTable
         }
     }
 
-	public float getMaxSize { get{return m_recordList.Count;} }
+	public float getMaxSize { get{return maxSize;} }
 
 	public void WriteTable(string _filename)
 	{

@@ -70,11 +70,13 @@ public class SceneRecord
 	}
 
 	/// <summary>
-	/// The stream holds three blocks, begin then update then end. Each block is an Int32 count
-	/// followed by that many actions.
+	/// The stream holds the index, then three blocks, begin then update then end. Each block is an
+	/// Int32 count followed by that many actions.
 	/// </summary>
 	public SceneRecord(BinaryReader br)
 	{
+		index = br.ReadString();
+
 		int _Size = br.ReadInt32();
 		for (int _Index = 0; _Index < _Size; ++_Index) {
 
@@ -114,9 +116,7 @@ public class SceneRecord
 
 	public void Write(BinaryWriter bw)
 	{
-		m_beginActionList.Clear ();
-		m_updateActionList.Clear ();
-		m_endActionList.Clear ();
+		bw.Write (index);
 
 		bw.Write (m_beginActionList.Count);
 		foreach (ActionFsmBase act in m_beginActionList) {
@@ -124,12 +124,12 @@ public class SceneRecord
 		}
 
 		bw.Write (m_updateActionList.Count);
-		foreach (ActionFsmBase act in m_beginActionList) {
+		foreach (ActionFsmBase act in m_updateActionList) {
 			act.Write(bw);
 		}
 
 		bw.Write (m_endActionList.Count);
-		foreach (ActionFsmBase act in m_beginActionList) {
+		foreach (ActionFsmBase act in m_endActionList) {
 			act.Write(bw);
 		}
 	}	

@@ -190,11 +190,11 @@ public class MapRecord
 		if( prizeDataList.Count <= 0 )
 			return null;
 
-		// Range(0, 101) on ints yields 0..100 inclusive.
-		int randomRate = UnityEngine.Random.Range( 0, 101 );
+		// Range(0, 100) on ints yields 0..99.
+		int randomRate = UnityEngine.Random.Range( 0, 100 );
 		int rateSum = 0;
 
-		// Example: rates 30 and 50 give hits for rolls 0-29 and 30-79; rolls 80-100 fall through
+		// Example: rates 30 and 50 give hits for rolls 0-29 and 30-79; rolls 80-99 fall through
 		// to null.
 		for( int i = 0; i < prizeDataList.Count; ++i )
 		{

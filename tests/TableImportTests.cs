@@ -40,13 +40,6 @@ public class TableImportTests
 			Assert.Equal(Bytes(sheets.monsterGroupTable.WriteDataDelegate), Bytes(loaded.monsterGroupTable.WriteDataDelegate));
 			Assert.Equal(Bytes(sheets.gatcahTable.WriteDataDelegate), Bytes(loaded.gatcahTable.WriteDataDelegate));
 
-			// The binary load scales the attack distance by 1.5; the rest comes back as the sheet had it.
-			foreach (KeyValuePair<int, UserRecord> pair in sheets.userTable.getRecordList)
-				Unscale(pair.Value, loaded.userTable.GetRecord(pair.Key));
-			foreach (KeyValuePair<int, MonsterRecord> pair in sheets.monsterTable.getRecordList)
-				Unscale(pair.Value, loaded.monsterTable.GetRecord(pair.Key));
-			foreach (KeyValuePair<int, ObjectRecord> pair in sheets.objectTable.getRecordList)
-				Unscale(pair.Value, loaded.objectTable.GetRecord(pair.Key));
 			Assert.Equal(Bytes(sheets.userTable.WriteDataDelegate), Bytes(loaded.userTable.WriteDataDelegate));
 			Assert.Equal(Bytes(sheets.monsterTable.WriteDataDelegate), Bytes(loaded.monsterTable.WriteDataDelegate));
 			Assert.Equal(Bytes(sheets.objectTable.WriteDataDelegate), Bytes(loaded.objectTable.WriteDataDelegate));
@@ -73,10 +66,36 @@ public class TableImportTests
 		}
 	}
 
-	private static void Unscale(EntityRecord _sheet, EntityRecord _loaded)
+	// The level table's largest size is the largest size of its levels, not their number.
+	[Fact]
+	public void LevelTableMaxSizeIsTheLargestLevelSize()
 	{
-		Assert.Equal(_sheet.attackDistance * 1.5f, _loaded.attackDistance);
-		_loaded.attackDistance = _sheet.attackDistance;
+		List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
+		rows.Add(new Dictionary<string, string> { { "level", "1" }, { "size", "1" } });
+		rows.Add(new Dictionary<string, string> { { "level", "2" }, { "size", "3" } });
+		Assert.Equal(3f, new LevelTable(rows).getMaxSize);
+	}
+
+	// A scene record written and read back keeps its index and its begin, update and end actions.
+	[Fact]
+	public void SceneTableLoadsBackWhatItWrote()
+	{
+		SceneRecord record = new SceneRecord();
+		record.index = "Stage_1";
+		record.m_beginActionList.Add(new UIDlgState_ActionFsm(eACTION_FSM.ui_dlg_state));
+		SceneStateChange_ActionFsm change = new SceneStateChange_ActionFsm(eACTION_FSM.scene_state_change);
+		change.changeFsmState = "play";
+		record.m_endActionList.Add(change);
+		SceneTable table = new SceneTable(string.Empty);
+		table.SetRecord(record);
+
+		SceneTable loaded = new SceneTable(string.Empty);
+		loaded.ReadDataDelegate(new BinaryReader(new MemoryStream(Bytes(table.WriteDataDelegate))));
+		SceneRecord back = loaded.GetRecord("Stage_1");
+		Assert.Single(back.m_beginActionList);
+		Assert.Empty(back.m_updateActionList);
+		Assert.Equal("play", Assert.IsType<SceneStateChange_ActionFsm>(Assert.Single(back.m_endActionList)).changeFsmState);
+		Assert.Single(record.m_beginActionList);
 	}
 
 	private static byte[] Bytes(GarderioUtil.WriteDataDelegate _write)
