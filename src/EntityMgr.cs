@@ -284,8 +284,7 @@ public class EntityMgr : XcSingleton<EntityMgr>
     }
 
     /// <summary>
-    /// m_userList is not cleared here, so user entries stay in it after their GameObjects are
-    /// destroyed.
+    /// Destroys every registered entity and empties all the lists, the user list too.
     /// </summary>
     public void Clear()
     {
@@ -297,6 +296,7 @@ public class EntityMgr : XcSingleton<EntityMgr>
         m_EntityList.Clear();
         m_monsterList.Clear();
         m_objectList.Clear();
+        m_userList.Clear();
     }
 
     /// <summary>

@@ -340,7 +340,8 @@ public class EntityMover
                 {
                     m_Mover.SetPos(getPos);
                     // delta points from the target to the entity. Crossing it with up gives the
-                    // tangent on the ground plane, so the entity faces along the circle.
+                    // tangent on the ground plane, so the entity faces along the circle and, while
+                    // within the radius, steps along it.
                     Vector3 delta = (m_Mover.getPos - m_Mover.getTarget);
                     float dt = Time.deltaTime * m_Mover.getMoveSpeed;
                     float dir = delta.magnitude;
@@ -352,6 +353,7 @@ public class EntityMover
 
                     Vector3 cross = Vector3.Cross(delta.normalized, Vector3.up);
                     SetRot(getBaseRotate * Mover.GetRotateY(getRot, cross, m_Mover.getRotSpeed));
+                    SetMovePos(cross * dir);
 
                     // The timer keeps counting after the stop message, but m_isMoveStart stops it
                     // from sending again.
@@ -395,7 +397,7 @@ public class EntityMover
     public virtual void SetTargetRot( EntityBase _target )
     {
         if( null == _target ) { return; }
-        SetTargetRot( getBaseRotate * _target.getMover.getPos );
+        SetTargetRot( _target.getMover.getPos );
     }
 
     public virtual void SetTargetRot(Vector3 _target)

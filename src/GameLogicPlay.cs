@@ -64,7 +64,7 @@ public class GameLogicPlay : BaseFsm
 		}
 		dir.y = 0;
 		dir.Normalize ();
-		Vector3 pos = user.getMover.getPos + dir *  Time.deltaTime * (user.getMover.getMover.getMoveSpeed * _delta);
+		Vector3 pos = user.getMover.getPos + dir *  Time.deltaTime * user.getMover.getMover.getMoveSpeed;
 		
 		if (user.getFsmMgr.getNextState != eENTITY_FSM.RUN && user.getFsmMgr.getCurState != eENTITY_FSM.RUN && !user.isHitState) {
 			

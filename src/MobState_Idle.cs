@@ -7,7 +7,8 @@ using UnityEngine;
 public class MobState_Idle : MonsterFsm {
 	// 랜덤 이동 관련 ===============
 	private float m_idleTime = 0.0f;
-	private float m_maxIdleTime = 3.0f;
+	// Zero lets a boss-edit monster pick its first wander target on its first update.
+	private float m_maxIdleTime = 0.0f;
 	public MobState_Idle(MonsterEntity _entity) : base(_entity) {
 		// 몬스터가 아닌 객체일때 빼준다. 
 		if( getMonsterEntity.getMonsterRecord.mob_cat != eMOB_CAT.OBJECT ) {
@@ -22,8 +23,6 @@ public class MobState_Idle : MonsterFsm {
 		base.Enter(_msg);
 		
 		m_idleTime = 0.0f;
-		// A zero limit lets a boss-edit monster pick its first wander target on the first update.
-		m_maxIdleTime = 0.0f;
 
         getEntity.getMover.Stop();
         XcSingleton<ActionMgr>.Instance.IdleAction(getEntity);

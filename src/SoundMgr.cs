@@ -206,7 +206,7 @@ public class SoundMgr : XcSingleton<SoundMgr>
         if (null != useSound)
         {
             useSound.gameObject.SetActive(true);
-            useSound.Play(_wrapMode, getEffectSoundVolume, Vector3.zero);
+            useSound.Play(_wrapMode, getEffectSoundVolume, _pos);
         }
         else
         {
@@ -214,7 +214,7 @@ public class SoundMgr : XcSingleton<SoundMgr>
 			ResUtil.SetAttach(soundObject.transform, m_effectSoundParent.transform);
 
             useSound = soundObject.AddComponent<Sound>();
-            useSound.Create(_strPath, _wrapMode, getEffectSoundVolume, Vector3.zero);
+            useSound.Create(_strPath, _wrapMode, getEffectSoundVolume, _pos);
 
             m_effectSoundList.Add(useSound);
         }

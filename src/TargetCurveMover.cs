@@ -32,6 +32,7 @@ public class TargetCurveMover : Mover
 			m_path[i] = MathUtil.GetBezier3( getPos, center, m_target, (i+1)*0.1f );
 		}
 		// Movement begins toward the first sample, not the final target.
+		m_iPathIndex = 0;
 		m_target = m_path[0];
 	}
 

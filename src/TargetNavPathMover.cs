@@ -17,6 +17,7 @@ public class TargetNavPathMover : Mover
 	{
 		base.SetTarget(_target);
 		// The argument is stored, then immediately replaced by the first path point.
+		m_iPathIndex = 0;
 		m_target = m_path[0];
 	}
 

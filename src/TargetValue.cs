@@ -36,14 +36,14 @@ public class TargetValue
         
         m_fTime = _time;
 
-        SetSpeed((m_targetValue - m_value) * m_fTime);
+        SetSpeed((m_targetValue - m_value) / m_fTime);
     }
 
     public void SetTarget(float _target)
     {
         m_targetValue = _target;
 
-        SetSpeed((m_targetValue - m_value) * m_fTime);
+        SetSpeed((m_targetValue - m_value) / m_fTime);
         if (m_targetValue > m_value)
         {
             m_movePlus = true;

@@ -95,6 +95,7 @@ public class TerrainMgr : MonoSingletonBase<TerrainMgr>
 
 		if (null != m_effectData) {
 			XcSingleton<EffectMgr>.Instance.DeleteEffect (m_effectData.getIdx);
+			m_effectData = null;
 		}
 
 		// Effect names of two characters or fewer start no effect.

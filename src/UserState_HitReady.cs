@@ -35,10 +35,10 @@ public class UserState_HitReady : UserFsm
         }
 
         // A type 6 attacker that is fully appeared and below 0.5 alpha makes the bite miss. It
-        // plays the bite animation and waits for it to stop, then goes to IDLE.
+        // plays the bite animation once and waits for it to stop, then goes to IDLE.
         if (m_monsterEntity.getMonsterRecord.mob_attype == 6 && !m_monsterEntity.IsState(eENTITY_FSM.APPEAR)) //bite
         {
-            if (m_monsterEntity.getModel.getAlpha < 0.5f)
+            if (!m_ismiss && m_monsterEntity.getModel.getAlpha < 0.5f)
             {
                 m_ismiss = true;
                 getEntity.getAnimation.Play("bite", 1, WrapMode.Once);

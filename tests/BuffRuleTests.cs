@@ -98,7 +98,7 @@ public class BuffRuleTests
 	public void ClearBuffListEndsEveryBuff()
 	{
 		UserEntity player = GameSession.StartPlay(true);
-		MonsterEntity mob = GameSession.AddMonster(1001, 1f, new Vector3(6f, 0f, 6f), 1.5f);
+		MonsterEntity mob = GameSession.AddMonster(1001, 1f, new Vector3(10f, 0f, 10f), 1.5f);
 		BuffMgr buffs = player.getBuffMgr;
 		buffs.AddBuff(new Buff_SizeChange(player, 3, 10));
 		buffs.AddBuff(new Buff_MobMoveSpeed(player, -10, 10));

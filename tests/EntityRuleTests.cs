@@ -1,9 +1,10 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// The entity rules the play jobs rest on: who eats whom, what each kind of creature gives, level up,
-/// the bite's hit timing, the level timer and a boss summon's end.
+/// the bite's hit timing, the level timer, a boss summon's end, the entity lists and the movers.
 /// </summary>
 public class EntityRuleTests
 {
@@ -115,6 +116,23 @@ public class EntityRuleTests
 		Assert.True(bite.isMiss);
 	}
 
+	// A bite at a type 6 creature faded below half misses: the bite sounds once, and when it ends the player idles.
+	[Fact]
+	public void BiteAtFadedCreatureMissesOnce()
+	{
+		UserEntity player = GameSession.StartPlay(true);
+		MonsterEntity mob = GameSession.AddMonster(1001, 0.5f, new Vector3(10f, 0, 0));
+		mob.getMonsterRecord.mob_attype = 6;
+		GameSession.Do("wait 1");
+		mob.getModel.SetAlpha(0.3f);
+		player.getEntityAttack.SetTargetEntity(mob);
+		player.SetState(eENTITY_FSM.READY_HIT, null);
+		GameSession.Do("wait 0.5");
+		Assert.Single(EngineHost.Roots().SelectMany(r => r.GetComponentsInChildren<Sound>(true)), snd => "bite_1" == snd.sound_name);
+		GameSession.Do("wait 1");
+		Assert.Equal(eENTITY_FSM.IDLE, player.getFsmMgr.getCurState);
+	}
+
 	// The level timer holds while a buff runs and only runs above level 1.
 	[Fact]
 	public void LevelTimerHoldsWhileBuffed()
@@ -149,5 +167,62 @@ public class EntityRuleTests
 		GameSession.Do("wait 5");
 		Assert.False(EntityBase.IsLife(summon));
 		Assert.DoesNotContain(summon, XcSingleton<EntityMgr>.Instance.getMonsterList.Values);
+	}
+
+	// Clear destroys every entity and empties every list, the player's too.
+	[Fact]
+	public void ClearEmptiesEveryList()
+	{
+		GameSession.StartPlay();
+		XcSingleton<EntityMgr>.Instance.Clear();
+		Assert.Empty(XcSingleton<EntityMgr>.Instance.getEntityList);
+		Assert.Empty(XcSingleton<EntityMgr>.Instance.getUserList);
+	}
+
+	// A circle move steps the entity along the circle round its target, not only turns it.
+	[Fact]
+	public void CircleMoveStepsRoundTarget()
+	{
+		UserEntity player = GameSession.StartPlay(true);
+		player.getMover.SetTargetCircleMove(new Vector3(2f, 0, 0), 1f, 3f);
+		GameSession.Do("wait 0.5");
+		Assert.True(player.getMover.getPos.z < -0.5f);
+	}
+
+	// A turn toward an entity faces it under a base rotation: the base rotation applied once, to the turn only.
+	[Fact]
+	public void TurnTowardEntityUnderBaseRotation()
+	{
+		UserEntity player = GameSession.StartPlay(true);
+		MonsterEntity mob = GameSession.AddMonster(1001, 0.5f, new Vector3(0, 0, 5f));
+		player.getMover.SetBaseRotate(Quaternion.AngleAxis(90f, Vector3.up));
+		player.getMover.SetTargetRot(mob);
+		Assert.Equal(90f, player.getMover.getRot.eulerAngles.y, 1);
+	}
+
+	// A curve or path mover given a new target after its last one walks the whole new way again.
+	[Fact]
+	public void CurveAndPathMoversWalkAgain()
+	{
+		GameSession.Start();
+		GameSession.Do("wait 0.1");
+		Vector3 end = new Vector3(2f, 0, 2f);
+		foreach (Mover m in new Mover[] { new TargetCurveMover(), new PathMover(new Vector3(2f, 0, 0), end) })
+		{
+			for (int run = 0; run < 2; ++run)
+			{
+				m.SetPos(Vector3.zero);
+				m.SetTarget(end);
+				m.Start();
+				for (int i = 0; i < 300 && !m.isStop; ++i)
+					m.Update();
+				Assert.True(Vector3.Distance(end, m.getPos) < 0.01f);
+			}
+		}
+	}
+
+	class PathMover : TargetNavPathMover
+	{
+		public PathMover(params Vector3[] _path) { m_path = new System.Collections.Generic.List<Vector3>(_path); }
 	}
 }

@@ -61,6 +61,16 @@ public class MenuTests
 		Assert.Equal(1f, XcSingleton<SoundMgr>.Instance.getEffectSoundVolume);
 	}
 
+	// Job 3: an effect sound played at a place in the world sounds from there.
+	[Fact]
+	public void EffectSoundPlaysAtItsPlace()
+	{
+		GameSession.ToMainMenu();
+		AudioSource sound = XcSingleton<SoundMgr>.Instance.PlaySound("Sound/death_1", new Vector3(3f, 0, 4f), WrapMode.Once);
+		Assert.Equal(1f, sound.spatialBlend);
+		Assert.Equal(new Vector3(3f, 0, 4f), sound.transform.position);
+	}
+
 	// Job 4: each of the three codes adds its gold once and saves it; with all three used the coupon
 	// button hides, also on the next start.
 	[Fact]

@@ -60,6 +60,17 @@ public class PlayTests
 		Assert.Equal(x, player.getMover.getPos.x, 1);
 	}
 
+	// Job 8: a part drag runs the player at that part of its full speed (a drag of 2 is 0.6 of the joystick: 3 of 5 a second).
+	[Fact]
+	public void PartDragRunsAtItsPartOfSpeed()
+	{
+		UserEntity player = GameSession.StartPlay(true);
+		GameSession.Do("touch 100 100", "wait 0.1", "drag 102 100", "wait 1");
+		float x = player.getMover.getPos.x;
+		GameSession.Do("wait 1");
+		Assert.Equal(3f, player.getMover.getPos.x - x, 1);
+	}
+
 	// Job 9: the spawn points near the player fill after their appear time, far ones stay empty; a creature too far away is removed.
 	[Fact]
 	public void NearSpawnPointsFillFarCreatureRemoved()

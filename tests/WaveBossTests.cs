@@ -184,7 +184,7 @@ public class WaveBossTests
 	}
 
 	// Job 16: each trap kind that reaches the player gives its debuff for its time and is gone; the smog fades in
-	// full and goes by itself.
+	// full over 2 s and goes by itself.
 	[Fact]
 	public void TrapsGiveTheirDebuffs()
 	{
@@ -201,9 +201,11 @@ public class WaveBossTests
 		GameSession.AddMonster(5002, 1f);
 		WaitFor(delegate { return smog.gameObject.activeSelf; }, 2f);
 		Assert.True(smog.gameObject.activeSelf);
-		GameSession.Do("wait 0.7");
+		GameSession.Do("wait 1");
+		Assert.InRange(smog.color.a, 0.4f, 0.6f);
+		GameSession.Do("wait 1.1");
 		Assert.Equal(1f, smog.color.a, 2);
-		GameSession.Do("wait 4.3");
+		GameSession.Do("wait 2.7");
 		Assert.False(smog.gameObject.activeSelf);
 
 		GameSession.AddMonster(5003, 1f);
@@ -221,8 +223,8 @@ public class WaveBossTests
 		NoErrors();
 	}
 
-	// Job 20: with no boss collected the boss button opens the help; with one, the gallery shows it wandering, a tap
-	// plays its action, back returns to the stage and the menu stops pulsing the button.
+	// Job 20: with no boss collected the boss button opens the help; with one, the gallery shows it wandering with
+	// pauses, a tap plays its action, back returns to the stage and the menu stops pulsing the button.
 	[Fact]
 	public void BossGalleryShowsCollectedBoss()
 	{
@@ -246,6 +248,11 @@ public class WaveBossTests
 		WaitFor(delegate { return boss.IsCurState(eENTITY_FSM.RUN); }, 3f);
 		GameSession.Do("wait 0.2");
 		Assert.NotEqual(spawn, boss.getMover.getPos);
+		// back at idle it waits 10 to 30 s before it wanders again
+		WaitFor(delegate { return boss.IsCurState(eENTITY_FSM.IDLE); }, 5f);
+		Vector3 rest = boss.getMover.getPos;
+		GameSession.Do("wait 5");
+		Assert.Equal(rest, boss.getMover.getPos);
 
 		Vector3 at = boss.getMover.getPos;
 		GameSession.Do("touch " + at.x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " 0.5", "wait 0.1", "release", "wait 0.1");
