@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using XBias;
 
 [Serializable]
 public class EntityFsm : BaseFsm

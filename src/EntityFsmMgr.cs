@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using XBias;
 
 [Serializable]
 public class EntityFsmMgr : FsmMgr<eENTITY_FSM>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using XBias;
 
 public class EntityFsm_Editor : EntityFsm
 {
