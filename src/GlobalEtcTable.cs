@@ -154,8 +154,7 @@ public class GlobalEtcTable
         int count = br.ReadInt32();
         for (int i = 0; i < count; ++i)
         {
-            int typeCode = br.ReadInt32();
-            System.TypeCode type = (System.TypeCode)((System.Object)typeCode);
+            System.TypeCode type = (System.TypeCode)br.ReadInt32();
 
             switch (type)
             {
