@@ -328,12 +328,12 @@ public class MapTable
 	/// <summary>
 	/// Linear scan by scene path, ignoring case; returns the lowest-index match or null.
 	/// </summary>
-	public MapRecord GetRecord_SceneName(string _index)
+	public MapRecord GetRecord_SceneName(string _sceneName)
 	{
-		foreach (KeyValuePair<int, MapRecord> _monster in m_recordList)
+		foreach (KeyValuePair<int, MapRecord> pair in m_recordList)
 		{
-			if (string.Compare(_monster.Value.strPath, _index, true) == 0)
-				return _monster.Value;
+			if (string.Compare(pair.Value.strPath, _sceneName, true) == 0)
+				return pair.Value;
 		}
 		
 		return null;
