@@ -100,18 +100,18 @@ public class SceneRecord
 	/// </summary>
 	protected void ReadActionFsmBase(BinaryReader br , List<ActionFsmBase> _list)
 	{
-		eACTION_FSM act = (eACTION_FSM)br.ReadInt32 ();
-		ActionFsmBase acfb = null;
-		switch (act) {
+		eACTION_FSM actionType = (eACTION_FSM)br.ReadInt32 ();
+		ActionFsmBase action = null;
+		switch (actionType) {
 		case eACTION_FSM.scene_state_change:
-			acfb = new SceneStateChange_ActionFsm(act,br);
+			action = new SceneStateChange_ActionFsm(actionType,br);
 			break;
 		case eACTION_FSM.ui_dlg_state:
-			acfb = new UIDlgState_ActionFsm(act,br);
+			action = new UIDlgState_ActionFsm(actionType,br);
 			break;
 		}
 		
-		_list.Add (acfb);
+		_list.Add (action);
 	}
 
 	public void Write(BinaryWriter bw)
