@@ -102,7 +102,7 @@ public class SpawnPlayerAround : MonoBehaviour {
 			yield break;
 		}
 
-		MonsterGroupData _mobgroupData = _mobGroupRecord.GetRandomIdx ();
+		MonsterGroupData _mobgroupData = _mobGroupRecord.GetRandomData ();
 		if ( null == _mobgroupData) {
 			yield break;
 		}
@@ -148,7 +148,7 @@ public class SpawnPlayerAround : MonoBehaviour {
 		}
 
 		MonsterGroupRecord _mobGroupRecord = XcSingleton<TableMgr>.Instance.monsterGroupTable.GetRecord (_idx);
-		MonsterGroupData _mobGroupData = _mobGroupRecord.GetRandomIdx ();
+		MonsterGroupData _mobGroupData = _mobGroupRecord.GetRandomData ();
 		if (_mobGroupData.entityType == eENTITY_TYPE.MONSTER) {
 			MonsterData _mobdata = new MonsterData ();
 			_mobdata.tableIndex = _mobGroupData.tableIdx;

@@ -165,7 +165,7 @@ public class SpawnStage : MonoBehaviour {
 		if (false == MonoSingletonBase<SpawnManager>.Instance.isPause) {
 			MonsterGroupRecord _mobGroupRecord = XcSingleton<TableMgr>.Instance.monsterGroupTable.GetRecord (_data.entityIdx);
 			if (_mobGroupRecord != null) {
-				MonsterGroupData _mobGroupData = _mobGroupRecord.GetRandomIdx ();
+				MonsterGroupData _mobGroupData = _mobGroupRecord.GetRandomData ();
 				if (_mobGroupData != null) {
 					if (_mobGroupData.entityType == eENTITY_TYPE.MONSTER) {
 						Create_monster (_data, _mobGroupData);
@@ -328,12 +328,12 @@ public class SpawnStage : MonoBehaviour {
 				// Outside the play state, or while an item monster already exists, the group roll
 				// excludes items so at most one item monster comes from here.
 				if( XcSingleton<GameLogicMgr>.Instance.getLogicMgr.getCurState != eLOGIC_STATE.play) {
-					_mobGroupData = _mobGroupRecord.GetRandomIdx_no_item();
+					_mobGroupData = _mobGroupRecord.GetRandomData_no_item();
 				} else {
 					if( true == XcSingleton<EntityMgr>.Instance.IsHaveMonster_item() ) {
-						_mobGroupData = _mobGroupRecord.GetRandomIdx_no_item();
+						_mobGroupData = _mobGroupRecord.GetRandomData_no_item();
 					} else {
-						_mobGroupData = _mobGroupRecord.GetRandomIdx ();
+						_mobGroupData = _mobGroupRecord.GetRandomData ();
 					}
 				}
 
@@ -472,7 +472,7 @@ public class SpawnStage : MonoBehaviour {
 			MonsterGroupRecord _mobGroupRecord = XcSingleton<TableMgr>.Instance.monsterGroupTable.GetRecord (_data.entityIdx);
 			if( null != _mobGroupRecord) {
 				MonsterData _mobdata = new MonsterData ();
-				_mobdata.tableIndex = _mobGroupRecord.GetRandomIdx().tableIdx;
+				_mobdata.tableIndex = _mobGroupRecord.GetRandomData().tableIdx;
 				_mobdata.size = XcSingleton<GameLogicMgr>.Instance.getPlayer.getModel.getOrgSize * 2f;
 				MonsterEntity _entity = XcSingleton<EntityMgr>.Instance.AddMonsterEntity( _mobdata, _data.pos, Quaternion.AngleAxis( 180f, Vector3.up ));
 				_data.spawnEntity = _entity;

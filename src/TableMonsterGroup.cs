@@ -65,7 +65,7 @@ public class MonsterGroupRecord
 	/// Weighted pick that ignores members whose monster record is missing or whose category is
 	/// item.
 	/// </summary>
-	public MonsterGroupData GetRandomIdx_no_item()
+	public MonsterGroupData GetRandomData_no_item()
 	{
 		if( monsterList.Count <= 0 )
 			return null;
@@ -107,7 +107,7 @@ public class MonsterGroupRecord
 	/// <summary>
 	/// Weighted pick over all members, with no filtering by monster category.
 	/// </summary>
-	public MonsterGroupData GetRandomIdx()
+	public MonsterGroupData GetRandomData()
 	{
 		if (monsterList.Count <= 0)
 			return null;
