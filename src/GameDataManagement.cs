@@ -71,9 +71,9 @@ public class GameDataManagement : InfoManagement
         get { return m_playCount; }
     }
 
-    public void SetPlayCount(int _gold)
+    public void SetPlayCount(int _count)
     {
-        m_playCount = _gold;
+        m_playCount = _count;
         if (0 > m_playCount) m_playCount = 0;
     }
 
