@@ -138,7 +138,7 @@ public class GameDataManagement : InfoManagement
         long _ticksPerSecond = 10000000; //10000000틱이 1초이므로..
         long _progressTime = (System.DateTime.Now.Ticks - m_heartTime) / _ticksPerSecond; // 지난 초구함..
 
-        return (long)(timeHeartRecovery - _progressTime); //5분-(흘러간시간)
+        return timeHeartRecovery - _progressTime; //5분-(흘러간시간)
     }
     /// <summary>
     /// Grants every life fully earned since the last refill, capped at maxHeart. The reference time

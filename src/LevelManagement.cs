@@ -37,7 +37,7 @@ public class LevelManagement : Management
     /// </summary>
     public float getValue
     {
-        get { return (float)getExp / (float)(m_level * m_levelSection); }
+        get { return (float)getExp / (m_level * m_levelSection); }
     }
     /// <summary>
     /// The exp int follows the JSON string in the stream, so the read order must match the write
