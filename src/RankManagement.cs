@@ -17,14 +17,14 @@ public class RankData
 
 
 /// <summary>
-/// In-memory ranking list; the property name is kept as it stands.
+/// In-memory ranking list.
 /// </summary>
 public class RankManagement
 {
 
     private List<RankData> m_dataList = new List<RankData>();
     
-    public List<RankData> getPostList
+    public List<RankData> getRankList
     {
         get { return m_dataList; }
     }
