@@ -61,7 +61,7 @@ public class AndAdMob : AdMobBase
 		AndroidAdMobController.Instance.Init( XcSingleton<GameInfoMgr>.Instance.GetBannerIdx() );
 
 		// Interstisials
-		AndroidAdMob.Client.SetInterstisialsUnitID( XcSingleton<GameInfoMgr>.Instance.GetFrontIdx() );
+		AndroidAdMob.Client.SetInterstisialsUnitID( XcSingleton<GameInfoMgr>.Instance.GetInterstitialIdx() );
 		AndroidAdMob.Client.LoadInterstitialAd();
 		// Handlers are attached after the load request; a load finishing first would leave the
 		// ready flag false.

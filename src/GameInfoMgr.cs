@@ -87,7 +87,7 @@ public class GameInfoMgr : XcSingleton<GameInfoMgr>
         return "YOUR_ADMOB_BANNER_UNIT_ID";
     }
 
-    public string GetFrontIdx()
+    public string GetInterstitialIdx()
     {
         return "YOUR_ADMOB_INTERSTITIAL_UNIT_ID";
     }
