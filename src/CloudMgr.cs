@@ -240,8 +240,7 @@ public class CloudMgr : MonoBehaviour
 			return;
 		}
 
-		CloudState cc = m_ActionList[0];
-		cc.ActionLogic();
+		m_ActionList[0].ActionLogic();
 		m_ActionList.RemoveAt(0);
 	}
 
