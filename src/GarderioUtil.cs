@@ -9,14 +9,12 @@ public class GarderioUtil {
 
     public static bool ReadResFile(string _filename, ReadDataDelegate _readData)
     {
-        string filename = _filename;
-
-        if (0 >= filename.Length)
+        if (0 >= _filename.Length)
             return false;
 
         try
         {
-            TextAsset textAsset = ResUtil.LoadTextAsset(filename);
+            TextAsset textAsset = ResUtil.LoadTextAsset(_filename);
 
             if (null == textAsset)
             {
@@ -72,14 +70,12 @@ public class GarderioUtil {
         FileStream fs = null;
         try
         {
-            string path = _filename;
-
-            if (!File.Exists(path))
+            if (!File.Exists(_filename))
             {
                 return false;
             }
 
-            fs = new FileStream(path, FileMode.Open, FileAccess.ReadWrite);
+            fs = new FileStream(_filename, FileMode.Open, FileAccess.ReadWrite);
 
             BinaryReader reader = new BinaryReader(fs);
             string s2 = reader.ReadString();
@@ -153,9 +149,7 @@ public class GarderioUtil {
 
         try
         {
-            string path = _filename;
-
-            FileStream fs = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
+            FileStream fs = new FileStream(_filename, FileMode.Create, FileAccess.ReadWrite);
 
             MemoryStream ms = new MemoryStream();
             BinaryWriter writer = new BinaryWriter(ms);
