@@ -78,9 +78,9 @@ public class GarderioUtil {
             fs = new FileStream(_filename, FileMode.Open, FileAccess.ReadWrite);
 
             BinaryReader reader = new BinaryReader(fs);
-            string s2 = reader.ReadString();
+            string base64Text = reader.ReadString();
 
-            byte[] data = Convert.FromBase64String(s2);
+            byte[] data = Convert.FromBase64String(base64Text);
             reader.Close();
             fs.Close();
 
@@ -118,9 +118,9 @@ public class GarderioUtil {
             fs = new FileStream(path, FileMode.Open, FileAccess.ReadWrite);
 
             BinaryReader reader = new BinaryReader(fs);
-            string s2 = reader.ReadString();
+            string base64Text = reader.ReadString();
 
-            byte[] data = Convert.FromBase64String(s2);
+            byte[] data = Convert.FromBase64String(base64Text);
             reader.Close();
             fs.Close();
 
@@ -163,8 +163,8 @@ public class GarderioUtil {
 
             writer = new BinaryWriter(fs);
 
-            string s2 = Convert.ToBase64String(data);
-            writer.Write(s2);
+            string base64Text = Convert.ToBase64String(data);
+            writer.Write(base64Text);
 
             writer.Close();
             fs.Close();
@@ -200,8 +200,8 @@ public class GarderioUtil {
 
             writer = new BinaryWriter(fs);
 
-            string s2 = Convert.ToBase64String(data);
-            writer.Write(s2);
+            string base64Text = Convert.ToBase64String(data);
+            writer.Write(base64Text);
 
             writer.Close();
             fs.Close();
