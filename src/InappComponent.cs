@@ -10,10 +10,10 @@ public class InappComponent
         gold, cash, heart,
     }
 
-    public InappComponent(string _sku , eCOST_TYPE _state , long _amount ,  long _money)
+    public InappComponent(string _sku , eCOST_TYPE _costType , long _amount ,  long _money)
     {
         m_sku = _sku;
-        m_costType = _state;
+        m_costType = _costType;
         m_amount = _amount;
         m_money = _money;
     }

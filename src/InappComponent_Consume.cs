@@ -1,7 +1,7 @@
 public class InappComponent_Consume : InappComponent
 {
-    public InappComponent_Consume(string _sku, eCOST_TYPE _state , long _amount , long _money )
-        : base(_sku, _state ,_amount , _money )
+    public InappComponent_Consume(string _sku, eCOST_TYPE _costType , long _amount , long _money )
+        : base(_sku, _costType ,_amount , _money )
     {
     }
 

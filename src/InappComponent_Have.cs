@@ -2,8 +2,8 @@ public class InappComponent_Have : InappComponent
 {
     protected bool m_isHave = false;
 
-    public InappComponent_Have(string _sku, eCOST_TYPE _state, long _amount, long _money)
-        : base(_sku, _state , _amount , _money )
+    public InappComponent_Have(string _sku, eCOST_TYPE _costType, long _amount, long _money)
+        : base(_sku, _costType , _amount , _money )
     {
     }
 

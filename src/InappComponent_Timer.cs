@@ -7,8 +7,8 @@ public class InappComponent_Timer : InappComponent
     protected bool m_isHave = false;
     
 
-    public InappComponent_Timer(string _sku, eCOST_TYPE _state, long _amount, long _maxTime , long _money)
-        : base(_sku, _state , _amount, _money )
+    public InappComponent_Timer(string _sku, eCOST_TYPE _costType, long _amount, long _maxTime , long _money)
+        : base(_sku, _costType , _amount, _money )
     {
         m_maxTime = _maxTime;
     }
