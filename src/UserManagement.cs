@@ -124,14 +124,14 @@ public class UserManagement : InfoManagement
 
         Set<int>("select", m_selectUserIdx.ToString());
 
-        System.Collections.ArrayList _itemlist = new System.Collections.ArrayList();
+        System.Collections.ArrayList _userList = new System.Collections.ArrayList();
         for (int i = 0; i < m_haveUserIdxList.Count; ++i)
         {
-            _itemlist.Add(m_haveUserIdxList[i]);
+            _userList.Add(m_haveUserIdxList[i]);
         }
 
         // The base WriteData cleared the map, so this key is new.
-        m_jsondataList.Add("userlist", _itemlist);
+        m_jsondataList.Add("userlist", _userList);
     }
 
     /// <summary>
