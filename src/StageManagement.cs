@@ -129,8 +129,8 @@ public class StageManagement : Management
     }
 
     /// <summary>
-    /// Treats a stage as reachable when it is at most Count, meaning cleared stages plus...
-    /// (1-based: stage Count is the last cleared one).
+    /// Treats a stage as reachable when it is at most Count (1-based: stage Count is the last
+    /// cleared one).
     /// </summary>
     public bool IsHaveStage(int _index)
     {
