@@ -8,20 +8,20 @@ public class SoundMgr : XcSingleton<SoundMgr>
     AudioSource m_bgmAudio = null;
     AudioSource m_btnAudio = null;
 
-    float m_esmVolume = 1.0f;
+    float m_effectSoundVolume = 1.0f;
 
     List<Sound> m_effectSoundList = new List<Sound>();
     
     public SoundMgr()
     {
         float fBgmVolume = PlayerPrefs.GetFloat("bgm", 0.3f);
-        float fEsmVolume = PlayerPrefs.GetFloat("sound" , 1.0f);
-        Init(fBgmVolume, fEsmVolume);
+        float fEffectSoundVolume = PlayerPrefs.GetFloat("sound" , 1.0f);
+        Init(fBgmVolume, fEffectSoundVolume);
     }
     
-    public void Init(float _bgmVolume , float _esmVolume)
+    public void Init(float _bgmVolume , float _effectSoundVolume)
     {
-        m_esmVolume = _esmVolume;
+        m_effectSoundVolume = _effectSoundVolume;
 
         if (null == m_soundParent)
         {
@@ -49,7 +49,7 @@ public class SoundMgr : XcSingleton<SoundMgr>
             m_btnAudio.clip = ResUtil.LoadAudioClip("Sound/button");
             m_btnAudio.loop = false;
             m_btnAudio.spatialBlend = 0.0f;
-            m_btnAudio.volume = _esmVolume;
+            m_btnAudio.volume = _effectSoundVolume;
         }
     }
 
@@ -168,13 +168,13 @@ public class SoundMgr : XcSingleton<SoundMgr>
     {
         get
         {
-            return m_esmVolume;
+            return m_effectSoundVolume;
         }
     }
 
     public void SetEffectSoundVolume(float fVolume , bool _isSave = false)
     {
-        m_esmVolume = fVolume;
+        m_effectSoundVolume = fVolume;
 
         if(null != m_btnAudio)
         {
