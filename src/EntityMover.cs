@@ -65,7 +65,7 @@ public class EntityMover
         {
             if( m_entity.getRecord.entityType != eENTITY_TYPE.USER )
             {
-                pos = TerrainMgr.Instance.GetDelta(pos, m_entity.getModel.getRound );
+                pos = TerrainMgr.Instance.GetClampPos(pos, m_entity.getModel.getRound );
             }
         }
         m_pathIdx = 0;

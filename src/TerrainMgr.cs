@@ -48,7 +48,7 @@ public class TerrainMgr : MonoSingletonBase<TerrainMgr>
 	/// Clamps x and z into the fence box, leaving y as it is; returns the position unchanged when
 	/// fencing is off.
 	/// </summary>
-	public Vector3 GetDelta( Vector3 _pos, float _scale) {
+	public Vector3 GetClampPos( Vector3 _pos, float _scale) {
 		if (false == isUseRect) {
 			return _pos;
 		}
