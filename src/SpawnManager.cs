@@ -82,11 +82,11 @@ public class SpawnManager : MonoSingletonBase<SpawnManager>
 			if (_playerSize < 1)
 				_playerSize = 1;
 
-			float _fSpawnDistance = _playerSize * 18;
+			float _fDeleteDistance = _playerSize * 18;
 			Vector3 _playerPos = XcSingleton<GameLogicMgr>.Instance.getPlayer.getMover.getPos;
 			Vector3 _mosPos = _monsterPair.Value.getMover.getPos;
 			float _fDistance = MathUtil.GetDistance(_playerPos, _mosPos);
-			if (_fDistance > _fSpawnDistance)
+			if (_fDistance > _fDeleteDistance)
 			{
 				if (null != _monsterPair.Value && _monsterPair.Value.spawnDoata != null)
 				{
