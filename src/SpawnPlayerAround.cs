@@ -77,10 +77,10 @@ public class SpawnPlayerAround : MonoBehaviour {
 
 		MonsterGroupRecord _mobGroupRecord = XcSingleton<TableMgr>.Instance.monsterGroupTable.GetRecord (XcSingleton<GameLogicMgr>.Instance.getMapRecord.roundSpawnMobIdx);
 
-		float _posRand = UnityEngine.Random.Range(0f, 360f);
+		float _angleRand = UnityEngine.Random.Range(0f, 360f);
 		// Spawn radius scales with the player, e.g. size 2 gives a ring 10 units away.
 		m_distance = XcSingleton<GameLogicMgr>.Instance.getPlayer.getModel.getSize * 5f;
-		Vector3 pos = XcSingleton<GameLogicMgr>.Instance.getPlayer.getMover.getPos + (Quaternion.AngleAxis (_posRand, Vector3.up) * Vector3.right * m_distance);
+		Vector3 pos = XcSingleton<GameLogicMgr>.Instance.getPlayer.getMover.getPos + (Quaternion.AngleAxis (_angleRand, Vector3.up) * Vector3.right * m_distance);
 		// Height is fixed at 100 here; the terrain check below only looks at x and z.
 		pos.y = 100f;
 
