@@ -164,7 +164,7 @@ public class GameBaseMgr : MonoBehaviour
             _data.tableIndex = _mobIdx;
             // The new object spawns at the player's end position with its rotation and movement
             // speed, at 0.75 size.
-            _data.size = 0.75f;
+            _data.size = GameDefine.object_size;
             _data.moveSpeed = XcSingleton<GameLogicMgr>.Instance.getPlayer.getMover.getMover.getMoveSpeed;
             XcSingleton<GameLogicMgr>.Instance.getPlayer.AddObject(XcSingleton<EntityMgr>.Instance.AddObjectEntity(_data,
                                                                                     _pos,
