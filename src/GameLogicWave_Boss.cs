@@ -62,7 +62,7 @@ public class GameLogicWave_Boss : BaseFsm
 		m_targetX.SetTime(0.7f);
 		m_targetZ.SetTime(0.7f);
 	}
-	void UpdateMoveCamemraPos()
+	void UpdateMoveCameraBoss()
 	{
 		if( null == GameLogicMgr.Instance.getPlayer)
 		{
@@ -131,7 +131,7 @@ public class GameLogicWave_Boss : BaseFsm
 		base.LateUpdate ();
 		switch (m_state) {
 		case eSTATE.show_ui:		UpdateShowUI();		break;
-		case eSTATE.move_camera_boss:		UpdateMoveCamemraPos();		break;
+		case eSTATE.move_camera_boss:		UpdateMoveCameraBoss();		break;
 		case eSTATE.look_camera_boss:		UpdateLookCameraBoss();		break;
 		case eSTATE.move_camera_player: UpdateMoveCameraPlayer(); 	break;
 		}
