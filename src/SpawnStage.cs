@@ -187,9 +187,9 @@ public class SpawnStage : MonoBehaviour {
 
 
 	void Create_monster( SpawnData _data, MonsterGroupData _mobGroupData ) {
-		MonsterData _data_temp = new MonsterData ();
-		_data_temp.tableIndex = _mobGroupData.tableIdx;
-		MonsterRecord _mobdata_record = XcSingleton<TableMgr>.Instance.monsterTable.GetRecord (_data_temp.tableIndex);
+		MonsterData _mobdata = new MonsterData ();
+		_mobdata.tableIndex = _mobGroupData.tableIdx;
+		MonsterRecord _mobdata_record = XcSingleton<TableMgr>.Instance.monsterTable.GetRecord (_mobdata.tableIndex);
 
 		if (null != _mobdata_record) {
 			//몹 크기, 이속조정
@@ -255,7 +255,7 @@ public class SpawnStage : MonoBehaviour {
 				float add_speed = ((float)XcSingleton<GameInfoMgr>.Instance.gameData.getScore / (float)XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_int(21)) * (float)XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_float(20);
                 if (add_speed > XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_float(22))
 					add_speed = XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_float (22);
-				_data_temp.addSpeed = add_speed;
+				_mobdata.addSpeed = add_speed;
 			}
 			// These categories override the size chosen above, and boss points override everything
 			// with 3.71.
@@ -269,8 +269,8 @@ public class SpawnStage : MonoBehaviour {
 				size = 3.71f;
 			}
 
-			_data_temp.size = size;
-			MonsterEntity entity = XcSingleton<EntityMgr>.Instance.AddMonsterEntity(_data_temp, _data.pos, Quaternion.AngleAxis(180f, Vector3.up));
+			_mobdata.size = size;
+			MonsterEntity entity = XcSingleton<EntityMgr>.Instance.AddMonsterEntity(_mobdata, _data.pos, Quaternion.AngleAxis(180f, Vector3.up));
 			if (null != entity) {
 				_data.spawnEntity = entity;
 				entity.spawnDoata = _data;
