@@ -252,7 +252,7 @@ public class SpawnStage : MonoBehaviour {
 					}
 				}
 				//이속조정
-				float add_speed = ((float)XcSingleton<GameInfoMgr>.Instance.gameData.getScore / (float)XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_int(21)) * (float)XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_float(20);
+				float add_speed = ((float)XcSingleton<GameInfoMgr>.Instance.gameData.getScore / XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_int(21)) * XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_float(20);
                 if (add_speed > XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_float(22))
 					add_speed = XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_float (22);
 				_mobdata.addSpeed = add_speed;
@@ -420,7 +420,7 @@ public class SpawnStage : MonoBehaviour {
 					}
 				}
 				//이속조정
-				float add_speed = ((float)XcSingleton<GameInfoMgr>.Instance.gameData.getScore / (float)XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_int(21)) * (float)XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_float(20);
+				float add_speed = ((float)XcSingleton<GameInfoMgr>.Instance.gameData.getScore / XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_int(21)) * XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_float(20);
 
                 if (add_speed > XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_float(22))
 					add_speed = XcSingleton<TableMgr>.Instance.globalEtcTable.GetData_float (22);
