@@ -294,8 +294,7 @@ public class SpawnStage : MonoBehaviour {
 		ObjectRecord _objdata_record = XcSingleton<TableMgr>.Instance.objectTable.GetRecord(_objdata.tableIndex);
 
 		if (null != _objdata_record) {
-			float size = 0.7f;	
-			_objdata.size = size;
+			_objdata.size = 0.7f;
 
 			ObjectEntity entity = XcSingleton<EntityMgr>.Instance.AddObjectEntity(_objdata, _data.pos, Quaternion.identity );
 			if (null != entity) {
@@ -340,9 +339,6 @@ public class SpawnStage : MonoBehaviour {
 
 				if (_mobGroupData != null) {
 					if (_mobGroupData.entityType == eENTITY_TYPE.MONSTER) {
-						MonsterData _mobdata = new MonsterData();
-						_mobdata.tableIndex = _mobGroupData.tableIdx;
-
 						Create_monster_boss( _mobGroupData, pos );
 
 					} 
