@@ -188,7 +188,7 @@ public class UIPanelObject : MonoBehaviour
         }
 
         GameObject go = GameObject.Instantiate(UIPanelMgr.Instance.pannel) as GameObject;
-        UIPanelEntity panel = go.GetComponent<UIPanelEntity>() as UIPanelEntity;
+        UIPanelEntity panel = go.GetComponent<UIPanelEntity>();
 
         ResUtil.SetAttach(go.transform, UIPanelMgr.Instance.transform);
         panel.SetEntity(_entity);
@@ -218,7 +218,7 @@ public class UIPanelObject : MonoBehaviour
                     // New texts are placed under the attach object, so they hide with it when the
                     // target leaves the screen.
                     ResUtil.SetAttach(textPrefab.transform, attach.transform);
-                    UIPanelText panelText2 = textPrefab.GetComponent<UIPanelText>() as UIPanelText;
+                    UIPanelText panelText2 = textPrefab.GetComponent<UIPanelText>();
                     panelText = panelText2;
 
                     m_damageList.Add(panelText2);
@@ -238,7 +238,7 @@ public class UIPanelObject : MonoBehaviour
                 if (null != textPrefab)
                 {
                     ResUtil.SetAttach(textPrefab.transform, attach.transform);
-                    UIPanelText panelText2 = textPrefab.GetComponent<UIPanelText>() as UIPanelText;
+                    UIPanelText panelText2 = textPrefab.GetComponent<UIPanelText>();
                     panelText = panelText2;
 
                     m_healList.Add(panelText2);

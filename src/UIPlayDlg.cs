@@ -81,7 +81,7 @@ public class UIPlayDlg : MonoSingletonBase<UIPlayDlg> {
 
             if(null != joystickDlg && !joystickDlg.isOpenDlg)
             {
-                joystickDlg.Open((Vector2)_ray.origin);
+                joystickDlg.Open(_ray.origin);
             }
         }
     }

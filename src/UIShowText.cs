@@ -16,7 +16,7 @@ public class UIShowText : MonoBehaviour
     {
         if (null == textDest)
         {
-            textDest = gameObject.GetComponent<Text>() as Text;
+            textDest = gameObject.GetComponent<Text>();
         }
     }
 
