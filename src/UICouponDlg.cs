@@ -24,8 +24,7 @@ public class UICouponDlg : MonoBehaviour
 	{
 		get
 		{
-			bool _isOpen = true;
-			return this.gameObject.activeSelf == _isOpen;
+			return this.gameObject.activeSelf;
 		}
 	}
 

@@ -30,10 +30,9 @@ public class UIPanelEntity : UIPanelObject
         }
         
         //표시 위치를 조정한다.
-        Transform hud = m_hud;
-        if (null != hud)
+        if (null != m_hud)
         {
-            m_targetPos = hud.position;
+            m_targetPos = m_hud.position;
         }
         else
         {

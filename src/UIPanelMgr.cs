@@ -218,10 +218,9 @@ public class UIPanelObject : MonoBehaviour
                     // New texts are placed under the attach object, so they hide with it when the
                     // target leaves the screen.
                     ResUtil.SetAttach(textPrefab.transform, attach.transform);
-                    UIPanelText panelText2 = textPrefab.GetComponent<UIPanelText>();
-                    panelText = panelText2;
+                    panelText = textPrefab.GetComponent<UIPanelText>();
 
-                    m_damageList.Add(panelText2);
+                    m_damageList.Add(panelText);
                 }
             }
         }
@@ -238,10 +237,9 @@ public class UIPanelObject : MonoBehaviour
                 if (null != textPrefab)
                 {
                     ResUtil.SetAttach(textPrefab.transform, attach.transform);
-                    UIPanelText panelText2 = textPrefab.GetComponent<UIPanelText>();
-                    panelText = panelText2;
+                    panelText = textPrefab.GetComponent<UIPanelText>();
 
-                    m_healList.Add(panelText2);
+                    m_healList.Add(panelText);
                 }
             }
         }
@@ -324,8 +322,6 @@ public class UIPanelObject : MonoBehaviour
         int isVisible = ((playCamera.orthographic || targetPos.z > 0f) &&
                  (targetPos.x > 0f && targetPos.x < 1f && targetPos.y > 0f && targetPos.y < 1f)) ? 1 : 0;
 
-        bool showIt = (1 == isVisible);
-
         if (1 == isVisible)
         {
             //--------------------------------------------------
@@ -343,7 +339,7 @@ public class UIPanelObject : MonoBehaviour
         if (mIsVisible != isVisible)
         {
             mIsVisible = isVisible;
-            SetAttachActive(showIt);
+            SetAttachActive(1 == isVisible);
         }
     }
 
