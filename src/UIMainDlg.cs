@@ -272,14 +272,14 @@ public class UIMainDlg : MonoBehaviour {
 			}
 			else if(10 > Random.Range(0,100)&& (20L < XcSingleton<GameInfoMgr>.Instance.gameData.getScore)&&true == ObscuredPrefs.GetBool("review", true))
 			{
-				if(null != textReview){textReview.text = 30L.ToString();}
+				if(null != textReview){textReview.text = GameDefine.givegold_review.ToString();}
 				if(null != btnUnityAd){btnUnityAd.gameObject.SetActive(false);}
 				if(null != btnGiveGold_playcount){btnGiveGold_playcount.gameObject.SetActive(false);}
 				if(null != btnReview){btnReview.gameObject.SetActive(true);}
 			}
 			else if(50 > Random.Range(0,100) && false == m_isFirset)
 			{
-				if(null != textUnityAd){textUnityAd.text = 30L.ToString();}
+				if(null != textUnityAd){textUnityAd.text = GameDefine.givegold_unityad.ToString();}
 				if(null != btnUnityAd){btnUnityAd.gameObject.SetActive(true);}
 				if(null != btnGiveGold_playcount){btnGiveGold_playcount.gameObject.SetActive(false);}
 				if(null != btnReview){btnReview.gameObject.SetActive(false);}

@@ -60,7 +60,7 @@ public class UIResultDlg : UIDlgActiveBase
         
         if (null != textUnityAdsGod)
         {
-            textUnityAdsGod.text = 30.ToString();
+            textUnityAdsGod.text = GameDefine.givegold_unityad.ToString();
         }
         
         
@@ -72,7 +72,7 @@ public class UIResultDlg : UIDlgActiveBase
 
         GameInfoMgr.Instance.getReStartCount++;
 
-        if (5 < GameInfoMgr.Instance.getReStartCount)
+        if (GameDefine.rePlay_count < GameInfoMgr.Instance.getReStartCount)
         {
             m_isAutoEnd = true;
 
@@ -90,7 +90,7 @@ public class UIResultDlg : UIDlgActiveBase
 
         if (null != txtReplayGold)
         {
-            int rGold = 10 * GameInfoMgr.Instance.getReStartCount;
+            int rGold = GameDefine.rePlay_gold * GameInfoMgr.Instance.getReStartCount;
         
             txtReplayGold.text = rGold.ToString();
         }
@@ -173,7 +173,7 @@ public class UIResultDlg : UIDlgActiveBase
 
     public void OnClickNext()
     {
-        int rGold = 10 * GameInfoMgr.Instance.getReStartCount;
+        int rGold = GameDefine.rePlay_gold * GameInfoMgr.Instance.getReStartCount;
 
         if (GameInfoMgr.Instance.gameData.getGold < rGold)
             return;
