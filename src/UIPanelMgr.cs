@@ -6,16 +6,16 @@ using XcTool;
 public class PanelDamageData
 {
     public UIPanelMgr.eTEXT_STATE m_state = UIPanelMgr.eTEXT_STATE.damage;
-    public int m_textDest = 0;
+    public int m_amount = 0;
     public EntityBase m_entity = null;
 
 
-    public PanelDamageData(EntityBase _entity, UIPanelMgr.eTEXT_STATE _state, int _dest)
+    public PanelDamageData(EntityBase _entity, UIPanelMgr.eTEXT_STATE _state, int _amount)
     {
 
         m_entity = _entity;
         m_state = _state;
-        m_textDest = _dest;
+        m_amount = _amount;
 
     }
 }
@@ -46,30 +46,30 @@ public class PanelDamageDataMgr
     /// kind is summed into the pending one, e.g. 30 then 20 damage before it shows becomes a single
     /// "50".
     /// </summary>
-    public void Add(EntityBase _entity, UIPanelMgr.eTEXT_STATE _state, int _dest)
+    public void Add(EntityBase _entity, UIPanelMgr.eTEXT_STATE _state, int _amount)
     {
         PanelDamageData data = null;
         if (UIPanelMgr.eTEXT_STATE.damage == _state)
         {
             if (null != m_damage)
             {
-                m_damage.m_textDest += _dest;
+                m_damage.m_amount += _amount;
                 return;
             }
 
             // The pending entry keeps the entity passed first; a later sum with another entity
             // still shows on the first one.
-            m_damage = data = new PanelDamageData(_entity, _state, _dest);
+            m_damage = data = new PanelDamageData(_entity, _state, _amount);
         }
         else
         {
             if (null != m_heal)
             {
-                m_heal.m_textDest += _dest;
+                m_heal.m_amount += _amount;
                 return;
             }
 
-            m_heal = data = new PanelDamageData(_entity, _state, _dest);
+            m_heal = data = new PanelDamageData(_entity, _state, _amount);
         }
         
         //add first
@@ -100,7 +100,7 @@ public class PanelDamageDataMgr
         if (m_time >= UIPanelMgr.Instance.hudShowTime)
         {
             m_time = 0.0f;
-            m_panelObject.CreateText(m_dataList[0].m_entity, m_dataList[0].m_textDest.ToString(), m_dataList[0].m_state);
+            m_panelObject.CreateText(m_dataList[0].m_entity, m_dataList[0].m_amount.ToString(), m_dataList[0].m_state);
             
             // Clearing the pending slot lets the next value of that kind start a fresh entry
             // instead of summing into one already shown.
