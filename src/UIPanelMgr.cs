@@ -212,13 +212,13 @@ public class UIPanelObject : MonoBehaviour
 
             if (null == panelText)
             {
-                GameObject textPrefab = GameObject.Instantiate(UIPanelMgr.Instance.damage, Vector3.zero, Quaternion.identity) as GameObject;
-                if (null != textPrefab)
+                GameObject textObj = GameObject.Instantiate(UIPanelMgr.Instance.damage, Vector3.zero, Quaternion.identity) as GameObject;
+                if (null != textObj)
                 {
                     // New texts are placed under the attach object, so they hide with it when the
                     // target leaves the screen.
-                    ResUtil.SetAttach(textPrefab.transform, attach.transform);
-                    panelText = textPrefab.GetComponent<UIPanelText>();
+                    ResUtil.SetAttach(textObj.transform, attach.transform);
+                    panelText = textObj.GetComponent<UIPanelText>();
 
                     m_damageList.Add(panelText);
                 }
@@ -233,11 +233,11 @@ public class UIPanelObject : MonoBehaviour
 
             if (null == panelText)
             {
-                GameObject textPrefab = GameObject.Instantiate(UIPanelMgr.Instance.heal, Vector3.zero, Quaternion.identity) as GameObject;
-                if (null != textPrefab)
+                GameObject textObj = GameObject.Instantiate(UIPanelMgr.Instance.heal, Vector3.zero, Quaternion.identity) as GameObject;
+                if (null != textObj)
                 {
-                    ResUtil.SetAttach(textPrefab.transform, attach.transform);
-                    panelText = textPrefab.GetComponent<UIPanelText>();
+                    ResUtil.SetAttach(textObj.transform, attach.transform);
+                    panelText = textObj.GetComponent<UIPanelText>();
 
                     m_healList.Add(panelText);
                 }
