@@ -316,17 +316,17 @@ public class UIPanelObject : MonoBehaviour
 
         //--------------------------------------------------
         // 3D -> 화면 2D좌표
-        Vector3 targetPos = playCamera.WorldToViewportPoint(m_targetPos);
+        Vector3 viewportPos = playCamera.WorldToViewportPoint(m_targetPos);
         // Visible only strictly inside the viewport; a perspective camera must also have the point
         // in front of it (z > 0), since points behind it project to mirrored coordinates.
-        int isVisible = ((playCamera.orthographic || targetPos.z > 0f) &&
-                 (targetPos.x > 0f && targetPos.x < 1f && targetPos.y > 0f && targetPos.y < 1f)) ? 1 : 0;
+        int isVisible = ((playCamera.orthographic || viewportPos.z > 0f) &&
+                 (viewportPos.x > 0f && viewportPos.x < 1f && viewportPos.y > 0f && viewportPos.y < 1f)) ? 1 : 0;
 
         if (1 == isVisible)
         {
             //--------------------------------------------------
             // 2D좌표 -> ui 공간
-            Vector3 worldPos = UIPanelMgr.Instance.uiCamera.ViewportToWorldPoint(targetPos);
+            Vector3 worldPos = UIPanelMgr.Instance.uiCamera.ViewportToWorldPoint(viewportPos);
             // Converts to the parent's local space so localPosition can be set; z is zeroed to
             // keep the panel on the UI plane.
             worldPos = transform.parent.InverseTransformPoint(worldPos);
