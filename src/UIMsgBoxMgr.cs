@@ -60,17 +60,17 @@ public class UIMsgBoxMgr : XcSingleton<UIMsgBoxMgr>
             return null;
         }
 
-        GameObject msgPrefab = ResUtil.CreateGameObject("UI/MsgBox", AttachUI.transform);
-        if (null == msgPrefab)
+        GameObject msgBoxObj = ResUtil.CreateGameObject("UI/MsgBox", AttachUI.transform);
+        if (null == msgBoxObj)
         {
             return null;
         }
 
         //구성 준비 
-        UIMsgBox msgBox = msgPrefab.gameObject.GetComponent<UIMsgBox>();
+        UIMsgBox msgBox = msgBoxObj.gameObject.GetComponent<UIMsgBox>();
         if (null == msgBox)
         {
-            GameObject.Destroy(msgPrefab);
+            GameObject.Destroy(msgBoxObj);
             return null;
         }
 
