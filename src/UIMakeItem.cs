@@ -7,7 +7,7 @@ public class UIMakeItem : UIListItem {
     public Text textName;
     public Item item;
 
-    public delegate void ClickEvent(UIMakeItem _event,bool _isOn);
+    public delegate void ClickEvent(UIMakeItem _item,bool _isOn);
     public ClickEvent   m_clickEvent;
 
     MakeRecord          m_record;
