@@ -53,8 +53,7 @@ public class UIPauseDlg : UIDlgActiveBase {
 
         if(null != toggleSound)
         {
-            bool _isOn = XcSingleton<SoundMgr>.Instance.getBgmVolume > 0;
-            toggleSound.isOn = _isOn;
+            toggleSound.isOn = XcSingleton<SoundMgr>.Instance.getBgmVolume > 0;
         }
         ResetAdShow();
     }
