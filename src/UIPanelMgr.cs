@@ -6,16 +6,16 @@ using XcTool;
 public class PanelDamageData
 {
     public UIPanelMgr.eTEXT_STATE m_state = UIPanelMgr.eTEXT_STATE.damage;
-    public int m_textDest = 0;
+    public int m_amount = 0;
     public EntityBase m_entity = null;
 
 
-    public PanelDamageData(EntityBase _entity, UIPanelMgr.eTEXT_STATE _state, int _dest)
+    public PanelDamageData(EntityBase _entity, UIPanelMgr.eTEXT_STATE _state, int _amount)
     {
 
         m_entity = _entity;
         m_state = _state;
-        m_textDest = _dest;
+        m_amount = _amount;
 
     }
 }
@@ -46,30 +46,30 @@ public class PanelDamageDataMgr
     /// kind is summed into the pending one, e.g. 30 then 20 damage before it shows becomes a single
     /// "50".
     /// </summary>
-    public void Add(EntityBase _entity, UIPanelMgr.eTEXT_STATE _state, int _dest)
+    public void Add(EntityBase _entity, UIPanelMgr.eTEXT_STATE _state, int _amount)
     {
         PanelDamageData data = null;
         if (UIPanelMgr.eTEXT_STATE.damage == _state)
         {
             if (null != m_damage)
             {
-                m_damage.m_textDest += _dest;
+                m_damage.m_amount += _amount;
                 return;
             }
 
             // The pending entry keeps the entity passed first; a later sum with another entity
             // still shows on the first one.
-            m_damage = data = new PanelDamageData(_entity, _state, _dest);
+            m_damage = data = new PanelDamageData(_entity, _state, _amount);
         }
         else
         {
             if (null != m_heal)
             {
-                m_heal.m_textDest += _dest;
+                m_heal.m_amount += _amount;
                 return;
             }
 
-            m_heal = data = new PanelDamageData(_entity, _state, _dest);
+            m_heal = data = new PanelDamageData(_entity, _state, _amount);
         }
         
         //add first
@@ -100,7 +100,7 @@ public class PanelDamageDataMgr
         if (m_time >= UIPanelMgr.Instance.hudShowTime)
         {
             m_time = 0.0f;
-            m_panelObject.CreateText(m_dataList[0].m_entity, m_dataList[0].m_textDest.ToString(), m_dataList[0].m_state);
+            m_panelObject.CreateText(m_dataList[0].m_entity, m_dataList[0].m_amount.ToString(), m_dataList[0].m_state);
             
             // Clearing the pending slot lets the next value of that kind start a fresh entry
             // instead of summing into one already shown.
@@ -188,7 +188,7 @@ public class UIPanelObject : MonoBehaviour
         }
 
         GameObject go = GameObject.Instantiate(UIPanelMgr.Instance.pannel) as GameObject;
-        UIPanelEntity panel = go.GetComponent<UIPanelEntity>() as UIPanelEntity;
+        UIPanelEntity panel = go.GetComponent<UIPanelEntity>();
 
         ResUtil.SetAttach(go.transform, UIPanelMgr.Instance.transform);
         panel.SetEntity(_entity);
@@ -212,16 +212,15 @@ public class UIPanelObject : MonoBehaviour
 
             if (null == panelText)
             {
-                GameObject textPrefab = GameObject.Instantiate(UIPanelMgr.Instance.damage, Vector3.zero, Quaternion.identity) as GameObject;
-                if (null != textPrefab)
+                GameObject textObj = GameObject.Instantiate(UIPanelMgr.Instance.damage, Vector3.zero, Quaternion.identity) as GameObject;
+                if (null != textObj)
                 {
                     // New texts are placed under the attach object, so they hide with it when the
                     // target leaves the screen.
-                    ResUtil.SetAttach(textPrefab.transform, attach.transform);
-                    UIPanelText panelText2 = textPrefab.GetComponent<UIPanelText>() as UIPanelText;
-                    panelText = panelText2;
+                    ResUtil.SetAttach(textObj.transform, attach.transform);
+                    panelText = textObj.GetComponent<UIPanelText>();
 
-                    m_damageList.Add(panelText2);
+                    m_damageList.Add(panelText);
                 }
             }
         }
@@ -234,14 +233,13 @@ public class UIPanelObject : MonoBehaviour
 
             if (null == panelText)
             {
-                GameObject textPrefab = GameObject.Instantiate(UIPanelMgr.Instance.heal, Vector3.zero, Quaternion.identity) as GameObject;
-                if (null != textPrefab)
+                GameObject textObj = GameObject.Instantiate(UIPanelMgr.Instance.heal, Vector3.zero, Quaternion.identity) as GameObject;
+                if (null != textObj)
                 {
-                    ResUtil.SetAttach(textPrefab.transform, attach.transform);
-                    UIPanelText panelText2 = textPrefab.GetComponent<UIPanelText>() as UIPanelText;
-                    panelText = panelText2;
+                    ResUtil.SetAttach(textObj.transform, attach.transform);
+                    panelText = textObj.GetComponent<UIPanelText>();
 
-                    m_healList.Add(panelText2);
+                    m_healList.Add(panelText);
                 }
             }
         }
@@ -318,19 +316,17 @@ public class UIPanelObject : MonoBehaviour
 
         //--------------------------------------------------
         // 3D -> 화면 2D좌표
-        Vector3 targetPos = playCamera.WorldToViewportPoint(m_targetPos);
+        Vector3 viewportPos = playCamera.WorldToViewportPoint(m_targetPos);
         // Visible only strictly inside the viewport; a perspective camera must also have the point
         // in front of it (z > 0), since points behind it project to mirrored coordinates.
-        int isVisible = ((playCamera.orthographic || targetPos.z > 0f) &&
-                 (targetPos.x > 0f && targetPos.x < 1f && targetPos.y > 0f && targetPos.y < 1f)) ? 1 : 0;
-
-        bool showIt = (1 == isVisible);
+        int isVisible = ((playCamera.orthographic || viewportPos.z > 0f) &&
+                 (viewportPos.x > 0f && viewportPos.x < 1f && viewportPos.y > 0f && viewportPos.y < 1f)) ? 1 : 0;
 
         if (1 == isVisible)
         {
             //--------------------------------------------------
             // 2D좌표 -> ui 공간
-            Vector3 worldPos = UIPanelMgr.Instance.uiCamera.ViewportToWorldPoint(targetPos);
+            Vector3 worldPos = UIPanelMgr.Instance.uiCamera.ViewportToWorldPoint(viewportPos);
             // Converts to the parent's local space so localPosition can be set; z is zeroed to
             // keep the panel on the UI plane.
             worldPos = transform.parent.InverseTransformPoint(worldPos);
@@ -343,7 +339,7 @@ public class UIPanelObject : MonoBehaviour
         if (mIsVisible != isVisible)
         {
             mIsVisible = isVisible;
-            SetAttachActive(showIt);
+            SetAttachActive(1 == isVisible);
         }
     }
 
