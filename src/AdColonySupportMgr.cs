@@ -61,7 +61,7 @@ public class AdColonySupportMgr : MonoBehaviour
 			return;
 
 		// Each completed video gives 30 gold and saves at once so the reward survives a quit.
-		XcSingleton<GameInfoMgr>.Instance.gameData.AddGold(30);
+		XcSingleton<GameInfoMgr>.Instance.gameData.AddGold(GameDefine.givegold_unityad);
 		XcSingleton<GameInfoMgr>.Instance.gameData.SaveFile();
 	}
 

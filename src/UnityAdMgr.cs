@@ -47,7 +47,7 @@ public class UnityAdMgr : XcSingleton<UnityAdMgr>
         {
             if (result == ShowResult.Finished)
             {
-                XcSingleton<GameInfoMgr>.Instance.gameData.AddGold(30);
+                XcSingleton<GameInfoMgr>.Instance.gameData.AddGold(GameDefine.givegold_unityad);
                 XcSingleton<GameInfoMgr>.Instance.gameData.SaveFile();
             }
             else
