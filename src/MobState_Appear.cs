@@ -6,7 +6,7 @@ public class MobState_Appear : MonsterFsm
     /// <summary>
     /// The final ground height the monster rises to.
     /// </summary>
-    private float m_tartgetPos;
+    private float m_targetHeight;
 
     // コンストラクタ
     public MobState_Appear(MonsterEntity _entity) : base(_entity) { }
@@ -20,7 +20,7 @@ public class MobState_Appear : MonsterFsm
 
         //終了地点
         Vector3 pos = getEntity.getMover.getPos;
-        m_tartgetPos = getEntity.getMover.getPos.y;
+        m_targetHeight = getEntity.getMover.getPos.y;
 
         //開始地点
         pos.y += (getEntity.getMover.getPos - getEntity.getModel.GetDummy(eDUMMY.eat).position).y + 0.1f;
@@ -82,11 +82,11 @@ public class MobState_Appear : MonsterFsm
         pos.y += Time.deltaTime * getEntity.getModel.getSize;
 
         // Clamped so the last step never overshoots the target height.
-        if (pos.y > m_tartgetPos) pos.y = m_tartgetPos;
+        if (pos.y > m_targetHeight) pos.y = m_targetHeight;
 
         getEntity.getMover.SetPos(pos);
 
-        if (pos.y >= m_tartgetPos)
+        if (pos.y >= m_targetHeight)
         {
             // Reaching the target height switches to IDLE, and End then runs.
             getEntity.SetState(eENTITY_FSM.IDLE);
@@ -103,7 +103,7 @@ public class MobState_Appear : MonsterFsm
         // The target height is forced on exit, so leaving this state early still leaves the
         // monster at ground level.
         Vector3 pos = getEntity.getMover.getPos;
-        pos.y = m_tartgetPos;
+        pos.y = m_targetHeight;
         getEntity.getMover.SetPos(pos);
     }
 

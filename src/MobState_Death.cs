@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MobState_Death : MonsterFsm
 {
-	private float m_tartgetPos;
+	private float m_targetHeight;
 	private bool m_isDown;
 	//==============================================
 	public MobState_Death(MonsterEntity _entity) : base(_entity) {
@@ -19,7 +19,7 @@ public class MobState_Death : MonsterFsm
 
 		m_isDown = false;
 		// The body sinks by one model size below the height it had on entering death.
-		m_tartgetPos = getEntity.getMover.getPos.y - getEntity.getModel.getSize;
+		m_targetHeight = getEntity.getMover.getPos.y - getEntity.getModel.getSize;
 	}
 
 	public override void Update ()
@@ -37,7 +37,7 @@ public class MobState_Death : MonsterFsm
 
 		getEntity.getMover.SetPos( pos );
 
-		if( pos.y <= m_tartgetPos ) {
+		if( pos.y <= m_targetHeight ) {
 			// The entity is deleted once it reaches the target height.
 			XcSingleton<EntityMgr>.Instance.DeleteEntity( getEntity );
 		}
