@@ -124,9 +124,9 @@ public class MobState_Idle : MonsterFsm {
 			else {
 				// Picks 1 to 5 (the int upper bound is exclusive): x only, z only, two diagonals,
 				// or both axes.
-				int randPosX = Random.Range(1, 6);
+				int randMoveKind = Random.Range(1, 6);
 				
-				switch (randPosX) {
+				switch (randMoveKind) {
 				case 1:
 					moveDest.x = Random.Range(getEntity.getSpawnPosition.x - moveRange, getEntity.getSpawnPosition.x + moveRange);
 					break;
@@ -154,9 +154,9 @@ public class MobState_Idle : MonsterFsm {
 		}
         // 다른 랜덤이동
 		else {
-			int randPosX = Random.Range(1, 6);
+			int randMoveKind = Random.Range(1, 6);
 
-			switch (randPosX) {
+			switch (randMoveKind) {
 			case 1:
 				moveDest.x = Random.Range(getEntity.getSpawnPosition.x - moveRange, getEntity.getSpawnPosition.x + moveRange);
 				break;
