@@ -5,10 +5,10 @@ using UnityEngine;
 //=============================
 public class MobState_Run : MonsterFsm
 {
-	protected float m_time = 0.0f;
+	protected float m_stuckTime = 0.0f;
 	protected float m_trickTime = 0.0f;
 	protected bool m_isTrick = false;
-	protected Vector3 m_position = Vector3.zero;
+	protected Vector3 m_lastPos = Vector3.zero;
 
 	//==============================================
 	public MobState_Run(MonsterEntity _entity) : base(_entity) {
@@ -28,8 +28,8 @@ public class MobState_Run : MonsterFsm
 
 		getEntity.getModel.SetShowDust( true );
 
-		m_time = 0.0f;
-		m_position = getEntity.getMover.getPos;
+		m_stuckTime = 0.0f;
+		m_lastPos = getEntity.getMover.getPos;
 		m_isTrick = false;
 		m_trickTime = 0.0f;
 	}
@@ -96,7 +96,7 @@ public class MobState_Run : MonsterFsm
 					m_isTrick = true;
 					// After a chase target is set, the target is not re-aimed for three seconds.
 					m_trickTime = 3.0f;
-					m_time = 0.0f;
+					m_stuckTime = 0.0f;
 				}
 				else {
 					getEntity.getModel.SetShowAttack( false );
@@ -116,20 +116,20 @@ public class MobState_Run : MonsterFsm
 		}
 
 		// 그 자리에서 멈춰있다면
-		if(0.01f > MathUtil.GetDistance(getEntity.getMover.getPos, m_position)) {
-			m_time += Time.deltaTime;
+		if(0.01f > MathUtil.GetDistance(getEntity.getMover.getPos, m_lastPos)) {
+			m_stuckTime += Time.deltaTime;
 			
 			// After one second stuck it backs off three units for three seconds.
-			if(m_time > 1.0f) {
+			if(m_stuckTime > 1.0f) {
 				m_isTrick = true;
 				m_trickTime = 3.0f;
-				m_time = 0.0f;
+				m_stuckTime = 0.0f;
 				getEntity.getMover.SetMove(getEntity.getMover.getPos + getEntity.getMover.getRot * Vector3.back * 3.0f);
 			}
 		}	//그자리에서 이동했다면 
 		else {
-			m_time = 0.0f;
-			m_position = getEntity.getMover.getPos;
+			m_stuckTime = 0.0f;
+			m_lastPos = getEntity.getMover.getPos;
 		}
 
 		CheckShadow();		
