@@ -74,11 +74,11 @@ public class UserEntity : EntityBase
             }
             else { ++i; }
         }
-         EntityBase pers = this;
+         EntityBase parent = this;
         for (int i = 0; i < m_objList.Count; ++i)
          {
-              m_objList[i].parentEntity = pers;
-              pers = m_objList[i];
+              m_objList[i].parentEntity = parent;
+              parent = m_objList[i];
          }
 
     }
@@ -99,11 +99,11 @@ public class UserEntity : EntityBase
             else { ++i; }
         }
         m_objList.Add(_entity);
-        EntityBase pers = this;
+        EntityBase parent = this;
         for (int i = 0; i < m_objList.Count; ++i)
         {
-            m_objList[i].parentEntity = pers;
-            pers = m_objList[i];
+            m_objList[i].parentEntity = parent;
+            parent = m_objList[i];
         }
     }
 
