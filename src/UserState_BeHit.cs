@@ -22,11 +22,11 @@ public class UserState_BeHit : UserFsm
         // Only living followers are set to IDLE.
         for(int i =0; i < getUserEntity.getObjList.Count; ++i)
         {
-            EntityBase Enittybase = getUserEntity.getObjList[i];
-            if (!EntityBase.IsLife(Enittybase))
+            EntityBase follower = getUserEntity.getObjList[i];
+            if (!EntityBase.IsLife(follower))
                 continue;
             
-            Enittybase.SetState(eENTITY_FSM.IDLE, null);
+            follower.SetState(eENTITY_FSM.IDLE, null);
         }
 
         // A hit from a portal or boss portal keeps the BGM playing and plays no death sound.
