@@ -253,17 +253,17 @@ public class UserState_Hit : UserFsm
                             // Each normal creature or trap is replaced by a table 3003 monster at
                             // the same spot, size 0.7 and level 1. The replacement is idle and
                             // fully visible at once.
-                            MonsterData Enemydata = new MonsterData();
-                            Enemydata.tableIndex = 3003;
-                            Enemydata.size = 0.7f;
-                            Enemydata.level = 1;
+                            MonsterData goldData = new MonsterData();
+                            goldData.tableIndex = 3003;
+                            goldData.size = 0.7f;
+                            goldData.level = 1;
 
-                            MonsterEntity appearbidentity = XcSingleton<EntityMgr>.Instance.AddMonsterEntity(Enemydata, delentity[i].getMover.getPos, Quaternion.identity);
-                            if (null != appearbidentity)
+                            MonsterEntity goldEntity = XcSingleton<EntityMgr>.Instance.AddMonsterEntity(goldData, delentity[i].getMover.getPos, Quaternion.identity);
+                            if (null != goldEntity)
                             {
                                 XcSingleton<EffectMgr>.Instance.PlayEffect(delentity[i].getMover.getPos, Quaternion.identity, "Prefab/fx/obj_dirth01", 0.7f, WrapMode.Once);
-                                appearbidentity.SetState(eENTITY_FSM.IDLE, null);
-                                appearbidentity.getModel.SetAlpha(1);
+                                goldEntity.SetState(eENTITY_FSM.IDLE, null);
+                                goldEntity.getModel.SetAlpha(1);
                             }
 
                             XcSingleton<EntityMgr>.Instance.DeleteEntity(delentity[i]);
