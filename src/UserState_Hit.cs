@@ -80,11 +80,11 @@ public class UserState_Hit : UserFsm
                 switch (eMobType)
                 {
                     case eMOB_CAT.item:
-                        int nMobIndex = Monsterentity.getMonsterRecord.itm_att;
+                        int nItemAtt = Monsterentity.getMonsterRecord.itm_att;
                         
                         // Size change for item 2 is applied here, when the state ends. HitAction
                         // only marks isBuffSizeing.
-                        if(2 == nMobIndex )
+                        if(2 == nItemAtt )
                         {
                             getUserEntity.getBuffMgr.ClearBuffList();
                             getUserEntity.getBuffMgr.AddBuff(new Buff_SizeChange(getUserEntity, 3, 10));
