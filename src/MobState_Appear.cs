@@ -30,9 +30,8 @@ public class MobState_Appear : MonsterFsm
         getEntity.getModel.SetShowShadow(true);
 
         //出現エフェクト再生
-        Vector3 pos2 = getEntity.getMover.getPos;
         // The effect plays once, at the start position.
-        XcSingleton<EffectMgr>.Instance.PlayEffect(pos2, Quaternion.identity, "Prefab/fx/dirthFX", getEntity.getModel.getSize, WrapMode.Once);
+        XcSingleton<EffectMgr>.Instance.PlayEffect(getEntity.getMover.getPos, Quaternion.identity, "Prefab/fx/dirthFX", getEntity.getModel.getSize, WrapMode.Once);
 
         //追加エフェクト
 

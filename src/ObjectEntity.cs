@@ -39,9 +39,8 @@ public class ObjectEntity : EntityBase
         getFsmMgr.AddFsm(eENTITY_FSM.BE_HIT, new ObjState_BeHit(this));
 
         
-        float size = _data.size;
         getMover.getMover.SetOrgMoveSpeed(_data.moveSpeed);
-        getModel.SetOrgSize(size);
+        getModel.SetOrgSize(_data.size);
         getModel.SetAlpha(1.0f);
         getFsmMgr.SetState(eENTITY_FSM.IDLE);
 

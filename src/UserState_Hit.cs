@@ -196,8 +196,7 @@ public class UserState_Hit : UserFsm
                 break;
             case eMOB_CAT.peach:
                 {
-                    long param = XcSingleton<GameLogicMgr>.Instance.getCash + XcSingleton<GameLogicMgr>.Instance.getMapRecord.peachmob_times;
-                    XcSingleton<GameLogicMgr>.Instance.SetCash(param);
+                    XcSingleton<GameLogicMgr>.Instance.SetCash(XcSingleton<GameLogicMgr>.Instance.getCash + XcSingleton<GameLogicMgr>.Instance.getMapRecord.peachmob_times);
                     break;
                 }
             case eMOB_CAT.item:
