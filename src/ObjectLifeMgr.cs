@@ -51,7 +51,7 @@ public class ObjectLifeMgr
 			{
 				// Clear destroys the objects and empties the pool, while AllDelete only
 				// deactivates them.
-				GameObject.Destroy ((m_objectList[n] as Component).gameObject);
+				GameObject.Destroy (m_objectList[n].gameObject);
 			}
 		}
 		m_objectList.Clear ();		
