@@ -162,9 +162,9 @@ public class UserState_Hit : UserFsm
                 }
 
                 // Each normal creature gives 1 experience.
-                int getexp = 1;
+                int addExp = 1;
                 int prevlevel = getUserEntity.getUserData.expData.getlevel;
-                getUserEntity.getUserData.expData.SetExp(getUserEntity.getUserData.expData.getExp + getexp);
+                getUserEntity.getUserData.expData.SetExp(getUserEntity.getUserData.expData.getExp + addExp);
                 // On any level change the level is clamped to the maximum, and the size comes from
                 // the new level's record.
                 if (getUserEntity.getUserData.expData.getlevel != prevlevel)
