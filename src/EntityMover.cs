@@ -343,17 +343,17 @@ public class EntityMover
                     // tangent on the ground plane, so the entity faces along the circle and, while
                     // within the radius, steps along it.
                     Vector3 delta = (m_Mover.getPos - m_Mover.getTarget);
-                    float dt = Time.deltaTime * m_Mover.getMoveSpeed;
-                    float dir = delta.magnitude;
-                    if (dir > m_fTargetCircleRadius) 
+                    float frameStep = Time.deltaTime * m_Mover.getMoveSpeed;
+                    float step = delta.magnitude;
+                    if (step > m_fTargetCircleRadius) 
                     {
-                        dir = 0; 
+                        step = 0; 
                     }
-                    else{ dir = dt;  }
+                    else{ step = frameStep;  }
 
                     Vector3 cross = Vector3.Cross(delta.normalized, Vector3.up);
                     SetRot(getBaseRotate * Mover.GetRotateY(getRot, cross, m_Mover.getRotSpeed));
-                    SetMovePos(cross * dir);
+                    SetMovePos(cross * step);
 
                     // The timer keeps counting after the stop message, but m_isMoveStart stops it
                     // from sending again.
