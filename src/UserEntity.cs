@@ -144,7 +144,7 @@ public class UserEntity : EntityBase
         {
             getEntityAttack.getSkillList.Add(new Skill(skill.skillIdx, skill.skillLevel));
         }
-        getEntityAttack.SetCurSkill(getEntityAttack.getSkillList[0]);
+        getEntityAttack.SetCurSkill(getEntityAttack.getSkillList[(int)eENTITY_SKILL.DEFAULT]);
 
         getModel.SetAlpha(1.0f);
 

@@ -26,7 +26,7 @@ public class UserState_Hit : UserFsm
         base.Enter(_msg);
 
         // Always uses the first skill, so the skill list must not be empty.
-        getEntity.getEntityAttack.SetCurSkill(getEntity.getEntityAttack.getSkillList[0]);
+        getEntity.getEntityAttack.SetCurSkill(getEntity.getEntityAttack.getSkillList[(int)eENTITY_SKILL.DEFAULT]);
         if(null != getEntity.getEntityAttack.getTargetEntity)
         {
             m_actionLogic.Begin(XcSingleton<TableMgr>.Instance.actionTable.GetRecord(getEntity.getEntityAttack.getCurSkill.getRecord.hitActionIdx));
