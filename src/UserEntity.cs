@@ -74,11 +74,11 @@ public class UserEntity : EntityBase
             }
             else { ++i; }
         }
-         EntityBase pers = this;
+         EntityBase parent = this;
         for (int i = 0; i < m_objList.Count; ++i)
          {
-              m_objList[i].parentEntity = pers;
-              pers = m_objList[i];
+              m_objList[i].parentEntity = parent;
+              parent = m_objList[i];
          }
 
     }
@@ -99,11 +99,11 @@ public class UserEntity : EntityBase
             else { ++i; }
         }
         m_objList.Add(_entity);
-        EntityBase pers = this;
+        EntityBase parent = this;
         for (int i = 0; i < m_objList.Count; ++i)
         {
-            m_objList[i].parentEntity = pers;
-            pers = m_objList[i];
+            m_objList[i].parentEntity = parent;
+            parent = m_objList[i];
         }
     }
 
@@ -144,7 +144,7 @@ public class UserEntity : EntityBase
         {
             getEntityAttack.getSkillList.Add(new Skill(skill.skillIdx, skill.skillLevel));
         }
-        getEntityAttack.SetCurSkill(getEntityAttack.getSkillList[0]);
+        getEntityAttack.SetCurSkill(getEntityAttack.getSkillList[(int)eENTITY_SKILL.DEFAULT]);
 
         getModel.SetAlpha(1.0f);
 

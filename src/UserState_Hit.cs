@@ -26,7 +26,7 @@ public class UserState_Hit : UserFsm
         base.Enter(_msg);
 
         // Always uses the first skill, so the skill list must not be empty.
-        getEntity.getEntityAttack.SetCurSkill(getEntity.getEntityAttack.getSkillList[0]);
+        getEntity.getEntityAttack.SetCurSkill(getEntity.getEntityAttack.getSkillList[(int)eENTITY_SKILL.DEFAULT]);
         if(null != getEntity.getEntityAttack.getTargetEntity)
         {
             m_actionLogic.Begin(XcSingleton<TableMgr>.Instance.actionTable.GetRecord(getEntity.getEntityAttack.getCurSkill.getRecord.hitActionIdx));
@@ -80,11 +80,11 @@ public class UserState_Hit : UserFsm
                 switch (eMobType)
                 {
                     case eMOB_CAT.item:
-                        int nMobIndex = Monsterentity.getMonsterRecord.itm_att;
+                        int nItemAtt = Monsterentity.getMonsterRecord.itm_att;
                         
                         // Size change for item 2 is applied here, when the state ends. HitAction
                         // only marks isBuffSizeing.
-                        if(2 == nMobIndex )
+                        if(2 == nItemAtt )
                         {
                             getUserEntity.getBuffMgr.ClearBuffList();
                             getUserEntity.getBuffMgr.AddBuff(new Buff_SizeChange(getUserEntity, 3, 10));
@@ -162,9 +162,9 @@ public class UserState_Hit : UserFsm
                 }
 
                 // Each normal creature gives 1 experience.
-                int getexp = 1;
+                int addExp = 1;
                 int prevlevel = getUserEntity.getUserData.expData.getlevel;
-                getUserEntity.getUserData.expData.SetExp(getUserEntity.getUserData.expData.getExp + getexp);
+                getUserEntity.getUserData.expData.SetExp(getUserEntity.getUserData.expData.getExp + addExp);
                 // On any level change the level is clamped to the maximum, and the size comes from
                 // the new level's record.
                 if (getUserEntity.getUserData.expData.getlevel != prevlevel)
@@ -196,8 +196,7 @@ public class UserState_Hit : UserFsm
                 break;
             case eMOB_CAT.peach:
                 {
-                    long param = XcSingleton<GameLogicMgr>.Instance.getCash + XcSingleton<GameLogicMgr>.Instance.getMapRecord.peachmob_times;
-                    XcSingleton<GameLogicMgr>.Instance.SetCash(param);
+                    XcSingleton<GameLogicMgr>.Instance.SetCash(XcSingleton<GameLogicMgr>.Instance.getCash + XcSingleton<GameLogicMgr>.Instance.getMapRecord.peachmob_times);
                     break;
                 }
             case eMOB_CAT.item:
@@ -253,17 +252,17 @@ public class UserState_Hit : UserFsm
                             // Each normal creature or trap is replaced by a table 3003 monster at
                             // the same spot, size 0.7 and level 1. The replacement is idle and
                             // fully visible at once.
-                            MonsterData Enemydata = new MonsterData();
-                            Enemydata.tableIndex = 3003;
-                            Enemydata.size = 0.7f;
-                            Enemydata.level = 1;
+                            MonsterData goldData = new MonsterData();
+                            goldData.tableIndex = 3003;
+                            goldData.size = 0.7f;
+                            goldData.level = 1;
 
-                            MonsterEntity appearbidentity = XcSingleton<EntityMgr>.Instance.AddMonsterEntity(Enemydata, delentity[i].getMover.getPos, Quaternion.identity);
-                            if (null != appearbidentity)
+                            MonsterEntity goldEntity = XcSingleton<EntityMgr>.Instance.AddMonsterEntity(goldData, delentity[i].getMover.getPos, Quaternion.identity);
+                            if (null != goldEntity)
                             {
                                 XcSingleton<EffectMgr>.Instance.PlayEffect(delentity[i].getMover.getPos, Quaternion.identity, "Prefab/fx/obj_dirth01", 0.7f, WrapMode.Once);
-                                appearbidentity.SetState(eENTITY_FSM.IDLE, null);
-                                appearbidentity.getModel.SetAlpha(1);
+                                goldEntity.SetState(eENTITY_FSM.IDLE, null);
+                                goldEntity.getModel.SetAlpha(1);
                             }
 
                             XcSingleton<EntityMgr>.Instance.DeleteEntity(delentity[i]);
